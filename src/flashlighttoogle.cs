@@ -1,0 +1,22 @@
+using UnityEngine;
+using System;
+
+	[Serializable] public class flashlighttoogle : MonoBehaviour {
+	
+	public void Update () {
+
+	bool Enabled = true;
+
+		
+		// F or the right mouse button flips this object's Light.
+		if (Input.GetKeyDown("f") || Input.GetMouseButtonDown(1))
+		{
+			if(light.enabled == Enabled )
+				light.enabled = false;
+			else 
+			light.enabled = true;
+		}
+
+	}
+
+}
