@@ -29,7 +29,7 @@ using System;
 		}
 	}
 	
-	public void onGUI () {
+	public void OnGUI () {
 	bool Enabled = true;
 			if (canHover == Enabled)
 			    GUI.Label (new Rect(Screen.width/2-100, Screen.height/2, 150, 30), "Pickup test");
