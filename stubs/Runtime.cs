@@ -124,7 +124,7 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-		public static void SetString(string key, string value) { values[key] = value; }
+		public static void SetString(string key, string value) { values[key] = value ?? ""; }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
 
