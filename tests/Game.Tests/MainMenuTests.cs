@@ -400,6 +400,7 @@ public class MainMenuTests
 		Engine.Type("rmb");
 		Engine.Frame();
 		Assert.Equal("RMB", PlayerPrefs.GetString("InteractKey"));
+		Assert.Equal("TextField", Drawn("rmb").kind);
 	}
 
 	[Fact]
