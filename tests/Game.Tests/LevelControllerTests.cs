@@ -158,7 +158,7 @@ public class LevelControllerTests
 	{
 		Engine.Reset();
 		PlayerPrefs.SetString("PauseKey", "P");
-		Level(typeof(Level3Controller));
+		Level(typeof(LevelController));
 		Engine.Frame();
 		Scene.Tap(KeyCode.Escape);
 		Assert.Equal(1, Time.timeScale);
@@ -173,6 +173,13 @@ public class LevelControllerTests
 		Scene.Tap(KeyCode.K);
 		Assert.True(Scene.Shows("Continue"));
 		Assert.False(Scene.Shows("Sound"));
+
+		Press("Options");
+		Press("Keybindings");
+		Engine.Frame();
+		Assert.DoesNotContain(Engine.Drawn, d => d.kind == "Button");
+		Scene.Tap(KeyCode.K);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
