@@ -331,7 +331,7 @@ namespace UnityEngine
 					SendTrigger(a, b, "OnTriggerStay");
 				}
 			foreach (var pair in touching)
-				if (!now.Contains(pair) && Colliders().Contains(pair.Item1) && Colliders().Contains(pair.Item2))
+				if (!now.Contains(pair) && all.Contains(pair.Item1) && all.Contains(pair.Item2))
 					SendTrigger(pair.Item1, pair.Item2, "OnTriggerExit");
 			touching = now;
 		}
@@ -362,7 +362,6 @@ namespace UnityEngine
 					best = enter;
 					hit.distance = enter;
 					hit.collider = c;
-					hit.point = origin + d * enter;
 				}
 			}
 			return hit.collider != null;

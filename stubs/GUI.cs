@@ -114,14 +114,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static bool Button(Rect position, Texture image)
-		{
-			Draw("Button", position, NameOf(image));
-			if (!Clicked(position)) return false;
-			click = null;
-			focusedField = -1;
-			return true;
-		}
+		public static bool Button(Rect position, Texture image) { return Button(position, NameOf(image)); }
 
 		/// <summary>
 		/// A click takes the value at its x, clamped to the slider's range.

@@ -93,7 +93,6 @@ namespace UnityEngine
 	{
 		public float distance;
 		public Collider collider;
-		public Vector3 point;
 	}
 
 	public static class Physics

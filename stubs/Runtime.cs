@@ -27,7 +27,6 @@ namespace UnityEngine
 	{
 		None,
 		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
 		Keypad0, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
 		UpArrow, DownArrow, RightArrow, LeftArrow,
 		Space, Escape, Return, Tab,
@@ -81,11 +80,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A key name as scripts write it: a letter or digit ("e"), or a KeyCode name.
+		/// A key name as scripts write it, such as "e": a KeyCode name in any case.
 		/// </summary>
 		static KeyCode Named(string name)
 		{
-			if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
 			KeyCode key;
 			return Enum.TryParse(name.Replace(" ", ""), true, out key) ? key : KeyCode.None;
 		}
