@@ -379,7 +379,7 @@ public class InteractTests
 		Assert.False(Scene.Shows(Prompt));
 		player.transform.position = new Vector3(0, 0, 10);
 		Engine.Frame();
-		Assert.Equal(0, Engine.Drawn.Count);
+		Assert.Empty(Engine.Drawn);
 		player.transform.position = Vector3.zero;
 		Engine.Frame();
 		Assert.True(Scene.Shows(Prompt));
