@@ -201,17 +201,22 @@ namespace UnityEngine
 			return list;
 		}
 
+		/// <summary>
+		/// Whether a script takes the per-frame messages now: started, enabled, on an active object.
+		/// </summary>
+		static bool Running(MonoBehaviour b) { return b.started && b.enabled && b.gameObject.activeSelf && !b.destroyed; }
+
 		static void Broadcast(string message)
 		{
 			foreach (MonoBehaviour b in Behaviours())
-				if (b.started && b.enabled && b.gameObject.activeSelf && !b.destroyed) SendMessage(b, message, null);
+				if (Running(b)) SendMessage(b, message, null);
 		}
 
 		static void GuiPass()
 		{
 			GUI.BeginPass();
 			foreach (MonoBehaviour b in Behaviours())
-				if (b.started && b.enabled && b.gameObject.activeSelf && !b.destroyed)
+				if (Running(b))
 				{
 					GUI.BeginScript();
 					SendMessage(b, "OnGUI", null);

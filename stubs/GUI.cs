@@ -98,6 +98,17 @@ namespace UnityEngine
 
 		static bool Clicked(Rect position) { return click != null && position.Contains(click.Value); }
 
+		/// <summary>
+		/// A control that acts on the click takes it, and the text field focus goes.
+		/// </summary>
+		static bool Take(Rect position)
+		{
+			if (!Clicked(position)) return false;
+			click = null;
+			focusedField = -1;
+			return true;
+		}
+
 		static string NameOf(Texture image) { return image == null ? "" : image.name; }
 
 		public static void Label(Rect position, string text) { Draw("Label", position, text); }
@@ -108,10 +119,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			Draw("Button", position, text);
-			if (!Clicked(position)) return false;
-			click = null;
-			focusedField = -1;
-			return true;
+			return Take(position);
 		}
 
 		public static bool Button(Rect position, Texture image) { return Button(position, NameOf(image)); }
@@ -122,10 +130,9 @@ namespace UnityEngine
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
 			Draw("Slider", position, value.ToString());
-			if (!Clicked(position)) return value;
-			float at = leftValue + (click.Value.x - position.x) / position.width * (rightValue - leftValue);
-			click = null;
-			focusedField = -1;
+			Vector2? point = click;
+			if (!Take(position)) return value;
+			float at = leftValue + (point.Value.x - position.x) / position.width * (rightValue - leftValue);
 			return System.Math.Clamp(at, System.Math.Min(leftValue, rightValue), System.Math.Max(leftValue, rightValue));
 		}
 
