@@ -1,5 +1,5 @@
 // Stand-in for the game engine's host loop. Engine is what a host program or a test drives: it
-// builds nothing itself, runs the scene's scripts frame by frame (triggers, mouse-over, Start,
+// builds nothing itself, runs the scene's scripts frame by frame (Start, triggers, mouse-over,
 // Update, coroutines and invokes, LateUpdate, OnGUI), feeds them input and reports what they did.
 using System;
 using System.Collections;
@@ -105,14 +105,14 @@ namespace UnityEngine
 					if (c is AudioSource && !AudioListener.pause) ((AudioSource)c).Advance(frameTime);
 					if (c is Animation) ((Animation)c).Advance(delta);
 				}
-			Triggers();
-			MouseOver();
 			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started && b.enabled && b.gameObject.activeSelf)
 				{
 					b.started = true;
 					SendMessage(b, "Start", null);
 				}
+			Triggers();
+			MouseOver();
 			Broadcast("Update");
 			foreach (Coroutine c in coroutines.ToArray())
 				if (coroutines.Contains(c) && c.readyFrame <= frameCount && time >= c.resumeAt - 1e-6) Step(c);

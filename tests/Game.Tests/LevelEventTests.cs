@@ -83,6 +83,25 @@ public class LevelEventTests
 	}
 
 	[Fact]
+	public void ShelterTurnedOnAroundThePlayerMakesTheLevelSafeInTheNextFrame()
+	{
+		Engine.Reset();
+		player = Body("Player", "Player");
+		player.transform.position = Vector3.zero;
+		LevelController level = player.AddComponent<LevelController>();
+		level.enabled = false;
+		trigger = Trigger("WoodShelter", typeof(lvl1_woodShelter));
+		trigger.GetComponent<lvl1_woodShelter>().playerObject = player;
+		trigger.SetActive(false);
+		Engine.Frame();
+
+		trigger.SetActive(true);
+		Engine.Frame();
+		Assert.True(level.isSafe);
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("exception"));
+	}
+
+	[Fact]
 	public void DeathPlaysItsSoundThenShowsLoadingAndReloadsLvl1()
 	{
 		Engine.Reset();
