@@ -68,14 +68,24 @@ public class LevelEventTests
 {
 	GameObject player, trigger, cam, radio, slender, music;
 
-	[Fact]
-	public void PlayerInTheShelterMakesTheLevelSafe()
+	/// <summary>
+	/// The player (with a disabled LevelController) and the lvl1 shelter trigger.
+	/// </summary>
+	LevelController ShelterScene()
 	{
 		Engine.Reset();
 		player = Body("Player", "Player");
 		LevelController level = player.AddComponent<LevelController>();
 		level.enabled = false;
-		Trigger("WoodShelter", typeof(lvl1_woodShelter)).GetComponent<lvl1_woodShelter>().playerObject = player;
+		trigger = Trigger("WoodShelter", typeof(lvl1_woodShelter));
+		trigger.GetComponent<lvl1_woodShelter>().playerObject = player;
+		return level;
+	}
+
+	[Fact]
+	public void PlayerInTheShelterMakesTheLevelSafe()
+	{
+		LevelController level = ShelterScene();
 		Engine.Frame();
 
 		Enter(player);
@@ -85,13 +95,8 @@ public class LevelEventTests
 	[Fact]
 	public void ShelterTurnedOnAroundThePlayerMakesTheLevelSafeInTheNextFrame()
 	{
-		Engine.Reset();
-		player = Body("Player", "Player");
+		LevelController level = ShelterScene();
 		player.transform.position = Vector3.zero;
-		LevelController level = player.AddComponent<LevelController>();
-		level.enabled = false;
-		trigger = Trigger("WoodShelter", typeof(lvl1_woodShelter));
-		trigger.GetComponent<lvl1_woodShelter>().playerObject = player;
 		trigger.SetActive(false);
 		Engine.Frame();
 
