@@ -190,10 +190,8 @@ public class Level2 : MonoBehaviour
 		}
 		else
 		{
-			// lockCursor ends up false here, because the second assignment overrides the first.
 			Time.timeScale = 1;
 			Screen.lockCursor = true;
-			Screen.lockCursor = false;
 			Screen.showCursor = false;
 			AudioListener.pause = false;
 		}

@@ -218,7 +218,6 @@ public class Level3Controller : MonoBehaviour
 		{
 			Time.timeScale = 1.0f;
 			Screen.lockCursor = true;
-			Screen.lockCursor = false;
 			Screen.showCursor = false;
 			AudioListener.pause = false;
 		}

@@ -154,7 +154,6 @@ public class Level4 : MonoBehaviour
             // Every frame while unpaused, this restores time and audio and hides the cursor.
             Time.timeScale = 1;
             Screen.lockCursor = true;
-            Screen.lockCursor = false;
             Screen.showCursor = false;
             AudioListener.pause = false;
 		}

@@ -170,7 +170,6 @@ public class Level5Manager : MonoBehaviour
             // cursor or audio pause state in this scene.
             Time.timeScale = 1;
             Screen.lockCursor = true;
-            Screen.lockCursor = false;
             Screen.showCursor = false;
             AudioListener.pause = false;
         } 

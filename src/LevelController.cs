@@ -161,7 +161,6 @@ public class LevelController : MonoBehaviour
         {
             Time.timeScale = 1f;
             Screen.lockCursor = true;
-            Screen.lockCursor = false;
             Screen.showCursor = false;
             AudioListener.pause = false;
         }

@@ -165,7 +165,6 @@ using System;
 		} else {
 			Time.timeScale = 1;
 			Screen.lockCursor = true;
-			Screen.lockCursor = false;
 			Screen.showCursor = false;
 			AudioListener.pause = false;
 		}

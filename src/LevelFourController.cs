@@ -187,7 +187,6 @@ public class LevelFourController : MonoBehaviour
 		{
 			Time.timeScale = 1f;
 			Screen.lockCursor = true;
-			Screen.lockCursor = false;
 			Screen.showCursor = false;
 			AudioListener.pause = false;
 		}

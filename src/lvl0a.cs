@@ -137,7 +137,6 @@ public class lvl0a : UnityEngine.MonoBehaviour {
 		{
 			UnityEngine.Time.timeScale = 1.0f;
 			UnityEngine.Screen.lockCursor = true;
-			UnityEngine.Screen.lockCursor = false;
 			UnityEngine.Screen.showCursor = false;	
 			UnityEngine.AudioListener.pause = false;
 		}

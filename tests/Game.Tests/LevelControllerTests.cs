@@ -113,6 +113,7 @@ public class LevelControllerTests
 		Engine.Frame();
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(AudioListener.pause);
+		Assert.True(Screen.lockCursor);
 		Assert.False(Scene.Shows("Continue"));
 
 		open();
