@@ -105,20 +105,19 @@ public class ActiveCadenasAndGenerator : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Blocks interaction while the hint shows. Alpha starts at 255 and drops 5 per frame, so 51
-	/// frames pass before it reaches 0, but values above 1 draw as fully opaque, so the visible
-	/// fade is only the last frame or so.
+	/// Blocks interaction while the hint shows. Alpha starts at 1 and drops 0.02 per frame, so the
+	/// hint fades out over about 50 frames.
 	/// </summary>
 	public virtual IEnumerator  FadeOutAfterTime ( float time  ){
 		canCallFunction=false;
-		color.a=255;
+		color.a=1;
 		guiShow=true;
 		Debug.Log("Début du temps");
 		yield return new WaitForSeconds (time);
 		Debug.Log("Fin du temps");
 		Debug.Log("Fading");
 		while(color.a>0){
-			color.a-=5;
+			color.a-=0.02f;
 			yield return null;
 		}
 		Debug.Log("Fading complete!");

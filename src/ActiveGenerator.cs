@@ -50,16 +50,15 @@ public class ActiveGenerator : MonoBehaviour {
 	
 	public virtual IEnumerator  FadeOutAfterTime ( float time  ){
 		canCallFunction=false;
-		// Alpha is 0 to 1 in Unity colours, so 255 stays opaque until the last 5-step, about 51
-		// frames.
-		color.a=255;
+		// Alpha is 0 to 1 in Unity colours; from 1 in steps of 0.02 the fade takes about 50 frames.
+		color.a=1;
 		guiShow=true;
 		Debug.Log("Début du temps");
 		yield return new WaitForSeconds (time);
 		Debug.Log("Fin du temps");
 		Debug.Log("Fading");
 		while(color.a>0){
-			color.a-=5;
+			color.a-=0.02f;
 			yield return null;
 		}
 		Debug.Log("Fading complete!");

@@ -40,15 +40,15 @@ public class Fence : MonoBehaviour {
 	
 	public virtual IEnumerator  FadeOutAfterTime ( float time  ){
 		canCallFunction=false;
-		color.a=255;
+		color.a=1;
 		guiShow=true;
 		Debug.Log("Début du temps");
 		yield return new WaitForSeconds (time);
 		Debug.Log("Fin du temps");
 		Debug.Log("Fading");
-		// 255 down to 0 in steps of 5 takes 51 frames.
+		// 1 down to 0 in steps of 0.02 takes about 50 frames.
 		while(color.a>0){
-			color.a-=5;
+			color.a-=0.02f;
 			yield return null;
 		}
 		Debug.Log("Fading complete!");

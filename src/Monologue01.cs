@@ -28,9 +28,9 @@ public class Monologue01 : MonoBehaviour
     public virtual IEnumerator FadeOutAfterTime(float time)
     {
         canCallFunction = false;
-        // Alpha starts at 255 and drops by 5 per frame, so the fade loop runs 51 frames after the
-        // initial wait.
-        color.a = 255;
+        // Alpha starts at 1 and drops by 0.02 per frame, so the fade loop runs about 50 frames after
+        // the initial wait.
+        color.a = 1;
         guiShow = true;
         print("Début du temps");
         yield return new WaitForSeconds(time);
@@ -39,7 +39,7 @@ public class Monologue01 : MonoBehaviour
 
         while (color.a > 0)
         {
-            color.a = color.a - 5;
+            color.a = color.a - 0.02f;
             yield return null;
         }
 

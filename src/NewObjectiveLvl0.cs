@@ -31,13 +31,13 @@ public class NewObjectiveLvl0 : MonoBehaviour {
 
         canCallFunction = false;
 	
-		// Alpha starts at 255 and drops 5 per frame, so the fade lasts 51 frames after the wait.
-		color.a = 255;
+		// Alpha starts at 1 and drops 0.02 per frame, so the fade lasts about 50 frames after the wait.
+		color.a = 1;
 		guiShow = true;
 		yield return new WaitForSeconds(time);
 	
 		while(color.a > 0) {
-			color.a -= 5;
+			color.a -= 0.02f;
 			yield return null;
 		}
 		guiShow = false;

@@ -53,14 +53,14 @@ public class ObjInteractor : MonoBehaviour
 	public virtual System.Collections.IEnumerator FadeOutAfterTime(float time)
 	{
 		canCallFunction = false;
-		color.a = 255f;
+		color.a = 1;
 		this.guiShow = true;
 		yield return new WaitForSeconds(time);
-		// Alpha starts at 255 and drops by 5 per frame, so the fade lasts 51 frames after the
-		// wait.
+		// Alpha starts at 1 and drops by 0.02 per frame, so the fade lasts about 50 frames after
+		// the wait.
 		while (color.a > 0f)
 		{
-			color.a -= 5f;
+			color.a -= 0.02f;
 			yield return null;
 		}
 		this.guiShow = false;

@@ -55,7 +55,7 @@ public class brokenflashlight : MonoBehaviour
 	public IEnumerator FadeOutAfterTime(float time)
 	{
 		canCallFunction = false;
-		color.a = 255;
+		color.a = 1;
 		guiShow = true;
 		
 		Debug.Log("Début du temps");
@@ -65,9 +65,9 @@ public class brokenflashlight : MonoBehaviour
 		Debug.Log("Fading");
 		while(color.a >0)
 		{
-			// Alpha drops by 5 each frame. Starting from 255, that takes about 51 frames to reach
+			// Alpha drops by 0.02 each frame. Starting from 1, that takes about 50 frames to reach
 			// 0.
-			color.a -= 5;
+			color.a -= 0.02f;
 			yield return null;
 		}
 		Debug.Log("Fading complete!");

@@ -61,15 +61,15 @@ public class carInteract : MonoBehaviour {
 		canCallFunction = false;
 		Debug.Log("Début du temps");
 	
-		color.a = 255;
+		color.a = 1;
 		guiShow = true;
 		yield return new WaitForSeconds(time);
 		Debug.Log("Fin du temps");
 	
 		Debug.Log("Fading");
-		// From 255 in steps of 5 this takes 51 frames after the one-second wait.
+		// From 1 in steps of 0.02 this takes about 50 frames after the one-second wait.
 		while(color.a > 0) {
-			color.a -= 5;
+			color.a -= 0.02f;
 			yield return null;
 		}
 		Debug.Log("Fading complete!");

@@ -53,14 +53,14 @@ public class extraInteract : MonoBehaviour
     public virtual IEnumerator FadeOutAfterTime(float time)
     {
         canCallFunction = false;
-        // From 255 in steps of 5, the message fades over 51 frames after the wait.
-        color.a = 255;
+        // From 1 in steps of 0.02, the message fades over about 50 frames after the wait.
+        color.a = 1;
         guiShow = true;
         yield return new WaitForSeconds(time);
 
         while (color.a > 0)
         {
-            color.a = color.a - 5;
+            color.a = color.a - 0.02f;
             yield return null;
         }
 

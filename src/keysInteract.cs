@@ -58,15 +58,15 @@ public class keysInteract : MonoBehaviour {
 		canCallFunction = false;
 		Debug.Log("Début du temps");
 	
-		color.a = 255;
+		color.a = 1;
 		guiShow = true;
 		yield return new WaitForSeconds(time);
 		Debug.Log("Fin du temps");
 	
 		Debug.Log("Fading");
-		// Going from 255 down to 0 in steps of 5 takes 51 frames.
+		// Going from 1 down to 0 in steps of 0.02 takes about 50 frames.
 		while(color.a > 0) {
-			color.a -= 5;
+			color.a -= 0.02f;
 			yield return null;
 		}
 		Debug.Log("Fading complete!");

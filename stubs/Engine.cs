@@ -10,13 +10,14 @@ namespace UnityEngine
 {
 	/// <summary>
 	/// A control drawn in the last GUI pass: its kind (Label, Box, Button, Texture, Slider,
-	/// TextField), its rect and its text or texture name.
+	/// TextField), its rect, its text or texture name and the GUI.color it was drawn with.
 	/// </summary>
 	public class DrawnControl
 	{
 		public string kind;
 		public Rect rect;
 		public string text;
+		public Color color;
 
 		public override string ToString() { return kind + " " + rect + " " + text; }
 	}

@@ -91,9 +91,14 @@ namespace UnityEngine
 
 		static readonly Vector2 Vector2Zero = new Vector2(0, 0);
 
+		/// <summary>
+		/// An alpha above 1 is drawn fully opaque.
+		/// </summary>
 		static void Draw(string kind, Rect position, string text)
 		{
-			pass.Add(new DrawnControl { kind = kind, rect = position, text = text });
+			Color drawnColor = color;
+			drawnColor.a = Mathf.Min(drawnColor.a, 1);
+			pass.Add(new DrawnControl { kind = kind, rect = position, text = text, color = drawnColor });
 		}
 
 		static bool Clicked(Rect position) { return click != null && position.Contains(click.Value); }

@@ -38,6 +38,17 @@ public class InteractTests
 
 	static int Count(string line) { return Engine.Log.FindAll(l => l == line).Count; }
 
+	/// <summary>
+	/// Runs frames until the line is gone; whether it was ever drawn half faded on the way.
+	/// </summary>
+	static bool FadesOut(string line)
+	{
+		bool halfFaded = false;
+		for (int i = 0; i < 600 && Scene.Shows(line); i++, Engine.Frame())
+			foreach (DrawnControl d in Engine.Drawn) if (d.text == line && d.color.a > 0.2f && d.color.a < 0.8f) halfFaded = true;
+		return halfFaded;
+	}
+
 	[Fact]
 	public void ObjInteractorShowsItsTextAgainOnlyAfterTheFade()
 	{
@@ -65,6 +76,7 @@ public class InteractTests
 		Assert.False(Scene.Shows(line));
 		Scene.Tap(KeyCode.E);
 		Assert.True(Scene.Shows(line));
+		Assert.True(FadesOut(line));
 	}
 
 	[Theory]

@@ -61,7 +61,7 @@ public class ObjectiveTests
 		Assert.True(Scene.Shows("Objective updated !") && Scene.Shows("Open the door"));
 		Engine.Run(3.2f);
 		Assert.True(Scene.Shows("Open the door"));
-		Assert.InRange(note.color.a, 1, 254);
+		Assert.InRange(note.color.a, 0.01f, 0.99f);
 		Engine.Run(0.8f);
 		Assert.False(Scene.Shows("Open the door"));
 	}
