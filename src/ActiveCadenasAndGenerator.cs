@@ -73,11 +73,11 @@ public class ActiveCadenasAndGenerator : MonoBehaviour {
 		if(((((((((mouseActive&&Input.GetMouseButtonDown(0)))&&canCallFunction)&&lvlPlayer.axeTaken)&&isCadenas)
 		)))){
 			//Cadenas opening
-			GameObject.Find("chain").SetActive(false);
 			
-			// Guards the fence animations so they start once even though this branch runs on every
-			// later click.
+			// Guards the chain and the fence animations so they go once even though this branch runs
+			// on every later click; the chain, once inactive, is no longer found by name.
 			if(playanims){
+				GameObject.Find("chain").SetActive(false);
 				GameObject.Find("tallfence1").animation.Play("BarrierLvl2Opening2");
 				GameObject.Find("tallfence2").animation.Play("BarrierLvl2Opening1");
 				playanims=false;

@@ -284,6 +284,7 @@ public class InteractTests
 		Engine.Run(0.5f);
 		Scene.Tap(KeyCode.Mouse0);
 		Assert.Equal(1, Count("animation BarrierLvl2Opening2"));
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("exception"));
 	}
 
 	[Fact]
