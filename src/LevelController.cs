@@ -443,6 +443,19 @@ public class LevelController : MonoBehaviour
                     Bloom b = (Bloom)myFPSCam.GetComponent("Bloom"); b.enabled = false;
                 }
             }
+
+            // The Keybindings page: its box and the way back to the main pause page.
+            if (PauseMenuOptionsControls)
+            {
+                GUI.Box(new Rect(Screen.width / 2 - 250, Screen.height / 2 - 250, 500f, 500f), string.Empty);
+                if (GUI.Button(new Rect(Screen.width / 2 - 240, Screen.height / 2 - 240, 150f, 30f), "< Back"))
+                {
+                    PauseMenuOptionsAudio = false;
+                    PauseMenuOptionsGraphics = false;
+                    PauseMenuOptionsControls = false;
+                    PauseMenu = true;
+                }
+            }
         }
     }
 

@@ -355,8 +355,8 @@ public class LevelFourController : MonoBehaviour
 					PlayerPrefs.Save();
 				}
 			}
-			// The same tab row as the options panel, with an extra Keybindings tab that only sets
-			// PauseMenuOptionsControls.
+			// The same tab row as the options panel, with an extra Keybindings tab that opens the
+			// Keybindings page below.
 			if (PauseMenuOptionsGraphics)
 			{
 				GUI.Box(new Rect(Screen.width / 2 - 250, Screen.height / 2 - 250, 500f, 500f), string.Empty);
@@ -433,6 +433,18 @@ public class LevelFourController : MonoBehaviour
 					PlayerPrefs.Save();
 					Bloom script4 = (Bloom)myFPSCam.GetComponent("Bloom");
 					script4.enabled = false;
+				}
+			}
+			// The Keybindings page: its box and the way back to the main pause page.
+			if (PauseMenuOptionsControls)
+			{
+				GUI.Box(new Rect(Screen.width / 2 - 250, Screen.height / 2 - 250, 500f, 500f), string.Empty);
+				if (GUI.Button(new Rect(Screen.width / 2 - 240, Screen.height / 2 - 240, 150f, 30f), "< Back"))
+				{
+					PauseMenuOptionsAudio = false;
+					PauseMenuOptionsGraphics = false;
+					PauseMenuOptionsControls = false;
+					PauseMenu = true;
 				}
 			}
 		}

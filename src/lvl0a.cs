@@ -416,6 +416,19 @@ public class lvl0a : UnityEngine.MonoBehaviour {
 				bloomComponent.enabled = false;
 			}
 		}
+		
+		// Pause | OptionsMenu - Keybindings: its box and the way back to the main pause page
+		if(PauseMenuOptionsControls == true)
+		{
+			UnityEngine.GUI.Box(new UnityEngine.Rect((UnityEngine.Screen.width / 2)-250,(UnityEngine.Screen.height / 2)-250,500,500),"");	
+			if(UnityEngine.GUI.Button(new UnityEngine.Rect((UnityEngine.Screen.width / 2)-240,(UnityEngine.Screen.height / 2)-240,150,30),"< Back"))
+			{
+				PauseMenuOptionsAudio = false;
+				PauseMenuOptionsGraphics = false;
+				PauseMenuOptionsControls = false;
+				PauseMenu = true;
+			}
+		}
 		}
 	}
 }
