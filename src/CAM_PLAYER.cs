@@ -33,12 +33,13 @@ public class CAM_PLAYER : MonoBehaviour {
 	    
 	    // Needs a GameObject named Player carrying LevelController2; the lookup runs every frame.
 	    LevelController2 lvlScriptObject = (LevelController2) GameObject.Find("Player").GetComponent ("LevelController2");
-	    if (lvlScriptObject.showPauseMenu && isKeyPressed == durationPressed)
+	    // isKeyPressed marks the HUD hidden by the pause menu; it comes back once the menu closes.
+	    if (lvlScriptObject.showPauseMenu)
 	    {
 	        showHUD = false;
 	        isKeyPressed = true;
 	    } 
-	    else 
+	    else if (isKeyPressed == durationPressed)
 	    { 
 	        showHUD = true;
 	        isKeyPressed = false;

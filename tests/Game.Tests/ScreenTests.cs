@@ -219,6 +219,11 @@ public class ScreenTests
 		Assert.True(Scene.Shows(hud.textTime));
 		level.showPauseMenu = true;
 		Engine.Frame();
+		Assert.False(Scene.Shows("borders"));
+		level.showPauseMenu = false;
+		Engine.Frame();
 		Assert.True(Scene.Shows("borders"));
+		Scene.Tap(KeyCode.Tab);
+		Assert.False(Scene.Shows("borders"));
 	}
 }
