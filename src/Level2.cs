@@ -19,6 +19,7 @@ public class Level2 : MonoBehaviour
 	public Texture nightshadowsLogo;
 	public GUISkin customGUI;
 	public bool isEndLvl;
+	private bool isEndLvlLoading;
 	public string currentObjective;
 
 	public GUISkin mySkin;
@@ -205,11 +206,12 @@ public class Level2 : MonoBehaviour
 	{
 		var checkTrue = true;
 		GUI.skin = customGUI;
-		// While isEndLvl is set, the async load of the thanks scene is started again on each OnGUI
-		// call until the scene switches.
+		// While isEndLvl is set, the loading screen is drawn on each OnGUI call until the scene
+		// switches; the async load of the thanks scene is started once.
 		if (isEndLvl == checkTrue)
 		{
-			Application.LoadLevelAsync("lvlDemoThanks");
+			if (!isEndLvlLoading) Application.LoadLevelAsync("lvlDemoThanks");
+			isEndLvlLoading = true;
 			GUI.skin = mySkin;
 			Screen.lockCursor = true;
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), backIMG);

@@ -129,7 +129,11 @@ public class lvl0_TurnBackAudio : MonoBehaviour
 			GUI.Label(new Rect(50, Screen.height - 50, Screen.width - 50, 35), tipString);
 		}
 		
+		// The load is asked for once; the loading screen stays until the scene switches.
 		if (LoadMenu == t)
+		{
 			Application.LoadLevelAsync("lvl1");
+			LoadMenu = false;
+		}
 	}
 }

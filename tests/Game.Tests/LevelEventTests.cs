@@ -384,6 +384,8 @@ public class LevelEventTests
 		Assert.DoesNotContain("load level lvl1", Engine.Log);
 		Engine.Run(0.2f);
 		Assert.Contains("load level lvl1", Engine.Log);
+		Engine.Run(1);
+		Assert.Equal(1, Count("load level lvl1"));
 	}
 
 	[Fact]
