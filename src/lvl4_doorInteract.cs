@@ -56,9 +56,8 @@ public class lvl4_doorInteract : MonoBehaviour
             position.z = 4.378415f;
             player.position = position;
             Quaternion rotation = player.rotation;
-            // This writes a raw quaternion component, not an angle in degrees, so 271.8051 does
-            // not mean a 271.8 degree turn.
-            rotation.x = 271.8051f;
+            // A turn of 271.8051 degrees about x; its quaternion's y and z, cleared below, are 0.
+            rotation = Quaternion.Euler(271.8051f, 0f, 0f);
             player.rotation = rotation;
             rotation = player.rotation;
             rotation.y = 0;

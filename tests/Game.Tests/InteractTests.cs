@@ -335,6 +335,9 @@ public class InteractTests
 		Assert.Equal(0.2984754f, player.transform.position.x, 4);
 		Assert.Equal(0.58f, player.transform.position.y, 4);
 		Assert.Equal(4.378415f, player.transform.position.z, 4);
+		Vector3 facing = player.transform.rotation * Vector3.forward;
+		Assert.Equal(1f, facing.y, 2);
+		Assert.Equal(0.03f, facing.z, 2);
 		Engine.Run(3);
 		Scene.Tap(KeyCode.E);
 		Assert.Equal(1, Count("animation Lvl4DoorOpening"));
