@@ -12,10 +12,11 @@ public class EngineerAnim : MonoBehaviour
 
     public void Update()
     {
-        // All the keys must go down in the very same frame for either animation to play.
-        if ((Input.GetKeyDown(KeyCode.Z) && Input.GetKeyDown(KeyCode.Q)) && Input.GetKeyDown(KeyCode.S))
+        // Z, Q and S held together play idle, or walk while D is held too; each may go down in
+        // its own frame.
+        if ((Input.GetKey(KeyCode.Z) && Input.GetKey(KeyCode.Q)) && Input.GetKey(KeyCode.S))
         {
-            if (Input.GetKeyDown(KeyCode.D))
+            if (Input.GetKey(KeyCode.D))
                 this.animation.Play("walk", PlayMode.StopAll);
             else
                 this.animation.Play("idle", PlayMode.StopAll);

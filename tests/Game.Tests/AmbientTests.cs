@@ -150,12 +150,21 @@ public class AmbientTests
 	}
 
 	[Fact]
-	public void EngineerIgnoresTheKeysSpreadOverFrames()
+	public void EngineerPlaysOnlyWhileTheKeysAreHeldTogether()
 	{
 		Engineer();
 		Chord(KeyCode.Z, KeyCode.Q);
 		Chord(KeyCode.S, KeyCode.D);
 		Assert.Empty(Engine.Log);
+		Engine.Press(KeyCode.Z);
+		Engine.Frame();
+		Engine.Press(KeyCode.Q);
+		Engine.Press(KeyCode.S);
+		Engine.Frame();
+		Assert.Equal("animation idle", Engine.Log[^1]);
+		Engine.Press(KeyCode.D);
+		Engine.Frame();
+		Assert.Equal("animation walk", Engine.Log[^1]);
 	}
 
 	[Fact]
