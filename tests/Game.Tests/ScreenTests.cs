@@ -90,6 +90,7 @@ public class ScreenTests
 	{
 		Engine.Reset();
 		ColorCorrectionCurves curves = Add<ColorCorrectionCurves>();
+		Engine.Run(10);
 		curves.gameObject.AddComponent<ColorSaturationChanger>();
 		Engine.Run(1);
 		Assert.InRange(curves.saturation, 3.9f, 4.1f);
