@@ -38,6 +38,6 @@ public class ObjectiveNotificator : MonoBehaviour
 	{
 		GUIStyle style = GUI.skin.GetStyle("Label");
 		style.alignment = TextAnchor.UpperLeft;
-		GUI.Label(new Rect(0f, 0f, 0f, 0f), "Objective Updated \n \n " + goaltext, style);
+		GUI.Label(new Rect(0f, 0f, Screen.width, Screen.height), "Objective Updated \n \n " + goaltext, style);
 	}
 }

@@ -36,7 +36,7 @@ public class ObjectiveTests
 		ObjectiveNotificator note = Scene.Add("ObjectiveNotificator", typeof(GUIText), typeof(ObjectiveNotificator)).GetComponent<ObjectiveNotificator>();
 		note.goaltext = "Find the exit";
 		Engine.Frame();
-		Assert.True(Scene.Shows("Objective Updated \n \n Find the exit"));
+		Assert.Contains(Engine.Drawn, d => d.text == "Objective Updated \n \n Find the exit" && d.rect.width > 0 && d.rect.height > 0);
 
 		note.StartCoroutine(note.FadeText());
 		Engine.Run(3.9f);
