@@ -25,6 +25,8 @@ public class Level3ScareTrigger : MonoBehaviour
 		
 		if(canInteract == true)
 		{
+			// Cleared at once, so entering again while a scare runs starts no other.
+			canInteract = false;
 			GameObject.Find("WaterFountain").audio.Stop();
 			tBackCol.SetActive(true);
 			// The range is 1 to 3, because the upper bound is excluded.
@@ -45,8 +47,6 @@ public class Level3ScareTrigger : MonoBehaviour
 			light.active = false;
 			GameObject.Find("LightExplodeSound").audio.Play();
 			yield return new WaitForSeconds(2);
-			// canInteract is cleared only after the wait, so entering again during the effect can
-			// start another scare.
 			canInteract = false;
 			}
 			
@@ -57,10 +57,12 @@ public class Level3ScareTrigger : MonoBehaviour
 			GameObject.Find("StressSound1").audio.Play();
 			yield return new WaitForSeconds(7);
 			doEffect2 = false;
-			// After the 7 s effect, the blur values Update randomised are reset to 0.
+			// After the 7 s effect, the blur values Update randomised are reset to 0 and the field
+			// of view to 60.
 			myBlurScript.downsample = 0;
 			myBlurScript.blurSize = 0;
 			myBlurScript.blurIterations = 0;
+			myZoomEffect.fieldOfView = 60;
 			canInteract = false;
 			}
 			

@@ -290,11 +290,11 @@ public class LevelEventTests
 		Leave(player);
 		Enter(player);
 		Assert.Equal(1, Scares());
-		Assert.True(scare.canInteract);
+		Assert.False(scare.canInteract);
 	}
 
 	[Fact]
-	public void TheStressScareShakesSevenSecondsAndReentryMeanwhileScaresAgain()
+	public void TheStressScareShakesSevenSecondsAndReentryMeanwhileScaresNoMore()
 	{
 		Level3ScareTrigger scare = ScareScene(2);
 		Enter(player);
@@ -304,11 +304,12 @@ public class LevelEventTests
 		Leave(player);
 		NextRange(1, 4, 2);
 		Enter(player);
-		Assert.Equal(2, Count("play StressSound1"));
+		Assert.Equal(1, Count("play StressSound1"));
 
 		Engine.Run(7.1f);
 		Blur blur = cam.GetComponent<Blur>();
 		Assert.Equal(0, blur.blurSize + blur.blurIterations + blur.downsample);
+		Assert.Equal(60, cam.camera.fieldOfView);
 		Assert.False(scare.canInteract);
 	}
 
