@@ -197,6 +197,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 			isChaptersMenu = false;
 			isOptionsMenu = false;
 			isExtraMenu = false;
+			isStatsMenu = false;
 			isMainMenu = true;
 			isAudioGraphicsMenu = false;
 			isKeybindingsMenu = false;

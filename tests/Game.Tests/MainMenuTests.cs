@@ -430,12 +430,12 @@ public class MainMenuTests
 	}
 
 	[Fact]
-	public void EscapeOnStatsLeavesTheStatsDrawnUnderTheMenu()
+	public void EscapeOnStatsClosesTheStats()
 	{
 		Menu();
 		Click("Stats");
 		Scene.Tap(KeyCode.Escape);
 		Assert.True(Scene.Shows("Start"));
-		Assert.True(Scene.Shows("You died 0 times."));
+		Assert.False(Scene.Shows("You died 0 times."));
 	}
 }
