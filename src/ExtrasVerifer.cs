@@ -36,7 +36,9 @@ public class ExtrasVerifer : MonoBehaviour
     //Detection de la notice pour le corps de garde
     public void OnTriggerEnter()
     {
-		// Any collider entering the trigger runs the same unlock steps as UnlockExtra.
+		// With unlockOnTrigger set, any collider entering the trigger runs the same unlock steps as
+		// UnlockExtra.
+		if (!unlockOnTrigger) return;
 		AudioSource.PlayClipAtPoint(unlockExtraSound,transform.position);
 		//Sauvegarde du debloquage de l'achievement dans les playerpref
         PlayerPrefs.SetString(extraName,"true");

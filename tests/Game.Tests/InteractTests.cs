@@ -138,7 +138,7 @@ public class InteractTests
 	public void AnyColliderEnteringTheVerifierUnlocksTheExtra()
 	{
 		GameObject model;
-		Verifier("Extra02", out model);
+		Verifier("Extra02", out model).unlockOnTrigger = true;
 		GameObject rock = Scene.Add("Rock", typeof(BoxCollider));
 		rock.transform.position = new Vector3(0, 0, 5);
 		Engine.Frame();
