@@ -18,6 +18,8 @@ public class lvl5EndScene : MonoBehaviour
     public GameObject Car;
     public GameObject EngineSound;
     public bool isExplosion = false;
+    // The growth that the whole-number blur iterations and downsample can't take yet.
+    private float blurGrowth;
 	
 	public IEnumerator Start()
     {
@@ -82,9 +84,11 @@ public class lvl5EndScene : MonoBehaviour
             Blur myBlurScript = (Blur)endCam2.GetComponent(typeof(Blur));
             myBlurScript.enabled = true;
 
-            myBlurScript.blurIterations = (int)(myBlurScript.blurIterations + (Time.deltaTime * 4));
+            blurGrowth = blurGrowth + (Time.deltaTime * 4);
+            myBlurScript.blurIterations = myBlurScript.blurIterations + (int)blurGrowth;
             myBlurScript.blurSize = myBlurScript.blurSize + (Time.deltaTime * 4);
-            myBlurScript.downsample = (int)(myBlurScript.downsample + (Time.deltaTime * 4));
+            myBlurScript.downsample = myBlurScript.downsample + (int)blurGrowth;
+            blurGrowth = blurGrowth - (int)blurGrowth;
         }
     }
 }
