@@ -27,7 +27,6 @@ public class CAM_PLAYER : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool durationPressed = true;
 	    if (Input.GetKeyDown(KeyCode.Tab) && !isKeyPressed) 
 	        showHUD = !showHUD;
 	    
@@ -39,7 +38,7 @@ public class CAM_PLAYER : MonoBehaviour {
 	        showHUD = false;
 	        isKeyPressed = true;
 	    } 
-	    else if (isKeyPressed == durationPressed)
+	    else if (isKeyPressed)
 	    { 
 	        showHUD = true;
 	        isKeyPressed = false;

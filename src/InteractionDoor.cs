@@ -16,9 +16,8 @@ using System;
 
 	public void Update () {
 	
-	bool Enabled = true;
 
-		if(guiDoorShow == Enabled && Input.GetMouseButtonDown(0))
+		if(guiDoorShow && Input.GetMouseButtonDown(0))
 		{
 			guiDoorShow = false;	
 
@@ -50,10 +49,9 @@ using System;
 	public void OnGUI () {
 
 		
-		bool Enabled = true;
 		
-		if(guiDoorShow == Enabled) GUI.Box(new Rect(Screen.width/2.9f,Screen.height/2.4f, 400, 40), "Press 'Left Mouse' to interact");
-		if(guiDoorClicked == Enabled) GUI.Box(new Rect(Screen.width/2.9f,Screen.height/2.4f, 400, 40), "That door seems to be locked, i think there is another way to enter");
+		if(guiDoorShow) GUI.Box(new Rect(Screen.width/2.9f,Screen.height/2.4f, 400, 40), "Press 'Left Mouse' to interact");
+		if(guiDoorClicked) GUI.Box(new Rect(Screen.width/2.9f,Screen.height/2.4f, 400, 40), "That door seems to be locked, i think there is another way to enter");
 
 
 	}

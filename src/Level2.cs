@@ -156,7 +156,6 @@ public class Level2 : MonoBehaviour
 	/// </summary>
 	public virtual void  Update()
 	{
-		var checkTrue = true;
 		// Setting the counter to 4 makes this a one-shot. Further frames no longer match 2, so the
 		// music, screams and fence are switched only once.
 		if (generators_activated == 2)
@@ -180,7 +179,7 @@ public class Level2 : MonoBehaviour
 		}
 		// This runs every frame, not only when the key is pressed, so time scale, cursor and audio
 		// pause always follow showPauseMenu.
-		if (showPauseMenu == checkTrue)
+		if (showPauseMenu)
 		{
 			// A time scale of zero freezes physics and scaled timers while the menu is open.
 			// Unity's OnGUI keeps running, so the menu stays usable.
@@ -204,11 +203,10 @@ public class Level2 : MonoBehaviour
 	/// </summary>
 	public virtual void  OnGUI()
 	{
-		var checkTrue = true;
 		GUI.skin = customGUI;
 		// While isEndLvl is set, the loading screen is drawn on each OnGUI call until the scene
 		// switches; the async load of the thanks scene is started once.
-		if (isEndLvl == checkTrue)
+		if (isEndLvl)
 		{
 			if (!isEndLvlLoading) Application.LoadLevelAsync("lvlDemoThanks");
 			isEndLvlLoading = true;
@@ -220,7 +218,7 @@ public class Level2 : MonoBehaviour
 
 			GUI.Label(new Rect(50, Screen.height - 50, Screen.width - 50, 35), "Thanks for playing the demo of Night Shadows - More is coming soon !");
 		}
-		if (showPauseMenu == checkTrue)
+		if (showPauseMenu)
 		{
 			if (PauseMenu)
 			{

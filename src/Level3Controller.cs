@@ -188,7 +188,6 @@ public class Level3Controller : MonoBehaviour
 	public void Update()
 	{
 		//controls
-		bool myval = true;
 		
 		// The input manager is found by name and the pause key is read from PlayerPrefs every
 		// frame, so a rebound key works without reloading the level.
@@ -205,7 +204,7 @@ public class Level3Controller : MonoBehaviour
 			PauseMenuOptionsControls = false;
 		}
 		
-		if(showPauseMenu == myval)
+		if(showPauseMenu)
 		{
 			// This is reapplied every frame while paused. A timeScale of 0 stops time-based
 			// movement and waits, and the listener pause silences all audio.

@@ -125,9 +125,7 @@ public class Level4 : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        bool boolVar;
         myInputs myInputs;
-        boolVar = true;
         // The pause key is read from PlayerPrefs each frame, so a rebind takes effect at once; an
         // object named "InputManager" must exist.
         myInputs = (myInputs)GameObject.Find("InputManager").GetComponent(typeof(myInputs));
@@ -140,7 +138,7 @@ public class Level4 : MonoBehaviour
             this.PauseMenuOptionsGraphics = false;
             this.PauseMenuOptionsControls = false;
         }
-		if (this.showPauseMenu == boolVar)
+		if (this.showPauseMenu)
 		{
             // A timeScale of 0 stops physics and animation while paused; AudioListener.pause
             // silences all sources.

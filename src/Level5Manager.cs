@@ -135,8 +135,6 @@ public class Level5Manager : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        bool menuOpen = true;
-
         // Looked up by name on every frame, so an object named "InputManager" carrying myInputs
         // must exist.
         myInputs myInputsScript = (myInputs)GameObject.Find("InputManager").GetComponent(typeof(myInputs));
@@ -154,8 +152,7 @@ public class Level5Manager : MonoBehaviour
             PauseMenuOptionsControls = false;
         }
 
-        // menuOpen is always true, so this only tests showPauseMenu.
-        if (showPauseMenu == menuOpen)
+        if (showPauseMenu)
         {
             // A timeScale of 0 halts physics and WaitForSeconds coroutines, and
             // AudioListener.pause silences every source until the game is unpaused.

@@ -138,7 +138,6 @@ using System;
 	/// </summary>
 	public void Update() {
 
-		bool Enabled = true;
 		
 		// Looked up by name every frame, so the scene needs an "InputManager" object with
 		// myInputs.
@@ -155,7 +154,7 @@ using System;
 			PauseMenuOptionsControls = false;
 		}
 
-		if (showPauseMenu == Enabled) {
+		if (showPauseMenu) {
 			// Update still runs at timeScale 0 and GetKeyDown still fires, which is what lets the
 			// same key unpause.
 			Time.timeScale = 0;
@@ -180,11 +179,10 @@ using System;
 	/// </summary>
 	public void OnGUI () {
 	
-	bool Enabled = true;
 
 		GUI.skin = customGUI;
 
-		if (showPauseMenu == Enabled) {
+		if (showPauseMenu) {
 			if(PauseMenu) {
 				GUI.Box (new Rect (Screen.width, Screen.height, 0,0),string.Empty);
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 300 ,20,600,100), quaravelLogo);

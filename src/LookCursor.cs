@@ -13,8 +13,6 @@ public class LookCursor : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        bool isPaused = true;
-
         myInputs gameInputs =
             (myInputs)GameObject.Find("InputManager").GetComponent(typeof(myInputs));
 
@@ -23,7 +21,7 @@ public class LookCursor : MonoBehaviour
             paused = true;
             Time.timeScale = 0f;
         }
-        else if (Input.GetKeyDown(gameInputs.GetStringKeyToKeyCode(PlayerPrefs.GetString("PauseKey"))) && paused == isPaused)
+        else if (Input.GetKeyDown(gameInputs.GetStringKeyToKeyCode(PlayerPrefs.GetString("PauseKey"))) && paused)
         {
             paused = false;
             Time.timeScale = 1f;

@@ -5,13 +5,12 @@ using System;
 	
 	public void Update () {
 
-	bool Enabled = true;
 
 		
 		// F or the right mouse button flips this object's Light.
 		if (Input.GetKeyDown("f") || Input.GetMouseButtonDown(1))
 		{
-			if(light.enabled == Enabled )
+			if(light.enabled)
 				light.enabled = false;
 			else 
 			light.enabled = true;

@@ -119,9 +119,8 @@ public class lvl0_TurnBackAudio : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool t = true;
 		GUI.skin = myGUI;
-		if (loadLvl == t)
+		if (loadLvl)
 		{
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), backIMG);
 			GUI.DrawTexture(new Rect(20, 20, 256, 128), myLogo);
@@ -130,7 +129,7 @@ public class lvl0_TurnBackAudio : MonoBehaviour
 		}
 		
 		// The load is asked for once; the loading screen stays until the scene switches.
-		if (LoadMenu == t)
+		if (LoadMenu)
 		{
 			Application.LoadLevelAsync("lvl1");
 			LoadMenu = false;

@@ -80,9 +80,7 @@ public class lvl1_endscript : MonoBehaviour
     {
         // Update checks the flag every frame, so the logo scene is loaded on the first frame after
         // the sequence ends.
-        bool loadnext = LoadNextLvl == true;
-
-        if (loadnext)
+        if (LoadNextLvl)
         {
             Application.LoadLevel("lvl_logo");
         }

@@ -176,7 +176,6 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 	}
 	
 	void Update (){		
-		bool checkerScript = true;
 		
 		//Save GameJolt User in PrefsPlayer
 		GameJoltAPIManager myGJScript = GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager)) as GameJoltAPIManager;
@@ -206,7 +205,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 			bindingsScript.isKeybindingsMenu = false;
 			// Restart the looping menu music only if the extra audio clip was playing, so Escape
 			// does not restart music that is already playing.
-			if (isExtraAudio01 == checkerScript){
+			if (isExtraAudio01){
 				audio.clip = menuBackMusic;
 				audio.loop = true;
 				audio.Play();
@@ -240,12 +239,11 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 	}
 	
 	void OnGUI(){
-		bool checkerScript = true;
 		//Get 'Keybindings Script
 		Keybindings bindingsScript = GameObject.Find("Main Camera").GetComponent("Keybindings") as Keybindings;
 		//Get 'Keybindings Script' END
 		GUI.skin = mySkin;
-		if (keepPub == checkerScript){
+		if (keepPub){
 			//Logo
 			GUI.DrawTexture(new Rect((Screen.width / 2) - 300, 20, 600, 100), logo);
 			//Version
@@ -273,7 +271,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 				GUI.DrawTexture(new Rect((Screen.width / 2) - (currentLogo.width / 2), (Screen.height / 2) - (currentLogo.height / 2), currentLogo.width, currentLogo.height), currentLogo);
 				
 		}
-		if(isMainMenu == checkerScript){
+		if(isMainMenu){
 			//Start button
 			if (GUI.Button(new Rect((Screen.width / 2) - 100, 160, 200, 30), "Start")) {
 				isMainMenu = false;
@@ -324,7 +322,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 			}
 		}
 		
-		if (isChaptersMenu == checkerScript){
+		if (isChaptersMenu){
 			GUI.Box (new Rect((Screen.width / 2) - 250, (Screen.height / 2) - 250, 500, 500), string.Empty);
 			if (GUI.Button(new Rect((Screen.width / 2) - 240, (Screen.height / 2) - 240, 150, 30), "< Back")) {
 				isChaptersMenu = false;
@@ -398,7 +396,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 			
 		}
 		
-		if (isOptionsMenu == checkerScript){
+		if (isOptionsMenu){
 			GUI.Box (new Rect((Screen.width / 2) - 250, (Screen.height / 2) - 250, 500, 500), string.Empty);
 			if (GUI.Button(new Rect((Screen.width / 2) - 240, (Screen.height / 2) - 240, 150, 30), "< Back")) {
 				isOptionsMenu = false;
@@ -417,7 +415,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 			}
 		}
 		
-		if (isAudioGraphicsMenu == checkerScript){
+		if (isAudioGraphicsMenu){
 			GUI.Label(new Rect((Screen.width / 2) - 210, (Screen.height / 2) - 140, 100, 30), "Sound");
 			// The slider writes straight to the global volume; the value is saved on every GUI
 			// pass while this panel is open, not only when it changes.
@@ -510,13 +508,13 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 		
 		// Opening keybindings hands drawing to the Keybindings script and hides the options box
 		// and its Back button; Escape is the way out, and it clears both flags.
-		if (isKeybindingsMenu == checkerScript){
+		if (isKeybindingsMenu){
 			bindingsScript.isKeybindingsMenu = true;
 			isOptionsMenu = false;
 			isAudioGraphicsMenu = false;
 		}
 		
-		if (isExtraMenu == checkerScript){
+		if (isExtraMenu){
 			if (GUI.Button(new Rect((Screen.width / 2) - 240, (Screen.height / 2) - 240, 150, 30), "< Back")) {
 				isExtraMenu = false;
 				isMainMenu = true;
@@ -570,7 +568,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 			if (isExtraLetter02)
 				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), extraLetter02);
 		}
-		if (isStatsMenu == checkerScript){
+		if (isStatsMenu){
 			GUI.Box (new Rect((Screen.width / 2) - 250, (Screen.height / 2) - 250, 500, 500), string.Empty);
 			if (GUI.Button(new Rect((Screen.width / 2) - 240, (Screen.height / 2) - 240, 150, 30), "< Back")) {
 				isMainMenu = true;

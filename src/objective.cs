@@ -37,13 +37,12 @@ using System;
 	 
 	public void Update () {
 	
-	bool Enabled = true;
 	
-		if (isObjective1 == Enabled) 
+		if (isObjective1) 
 			currentObjective = "Explore the area to find clues"; 
-		else if (isObjective2 == Enabled) 
+		else if (isObjective2) 
 			currentObjective = "Find the notes";
-		else if (isObjective3 == Enabled)
+		else if (isObjective3)
 			currentObjective = "Go back to your car to get out of the place";
 
 
@@ -66,7 +65,7 @@ using System;
 		}
 
 		// The flag limits the sound to one play per trigger of the block above.
-		if(playExplodeSound == Enabled)
+		if(playExplodeSound)
 		{
 			AudioSource.PlayClipAtPoint(explodeSound, transform.position);
 
@@ -77,9 +76,8 @@ using System;
 	
 	public void OnGUI () {
 	
-	bool Enabled = true;
 	
-		if (objectivevisible == Enabled) 
+		if (objectivevisible) 
 			GUI.Box(new Rect (Screen.width/2-150, 10, 300,25), currentObjective);
       
 	}  

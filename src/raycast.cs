@@ -30,8 +30,7 @@ using System;
 	}
 	
 	public void OnGUI () {
-	bool Enabled = true;
-			if (canHover == Enabled)
+			if (canHover)
 			    GUI.Label (new Rect(Screen.width/2-100, Screen.height/2, 150, 30), "Pickup test");
 	 }
 	
