@@ -220,13 +220,13 @@ public class Level5Manager : MonoBehaviour
                 {
                     // The scene needs an object named "_GameJoltAPIManager", which is looked up on
                     // each click.
-                    GameJoltAPIManager myGJScript = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager)); ;
+                    GameJoltAPIManager myGJScript = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
                     myGJScript.ShowTrophiesWindow();
                 }
 
                 if (GUI.Button(new Rect((Screen.width / 2) - 135, 340, 270, 30), "Login to GameJolt"))
                 {
-                    GameJoltAPIManager myGJScript = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager)); ;
+                    GameJoltAPIManager myGJScript = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
                     myGJScript.ShowLoginWindow(true);
                 }
 

@@ -23,13 +23,13 @@ public class ObjectiveNotificator : MonoBehaviour
 	public virtual IEnumerator Fade()
 	{
 		// Stops once the material alpha reaches zero or below.
-		while (((Component)this).guiText.material.color.a > 0f)
+		while (guiText.material.color.a > 0f)
 		{
-			Color textColor = ((Component)this).guiText.material.color;
+			Color textColor = guiText.material.color;
 			// 0.1 × 0.05 is 0.005 alpha per second, so fully opaque text takes 200 seconds to
 			// clear.
 			textColor.a = textColor.a - 0.1f * Time.deltaTime * 0.05f;
-			((Component)this).guiText.material.color = textColor;
+			guiText.material.color = textColor;
 			yield return null;
 		}
 	}

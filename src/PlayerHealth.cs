@@ -46,7 +46,7 @@ public class PlayerHealth : MonoBehaviour
 		int fieldOfView = default(int);
 		// Health of 10 or less is the strongest band. The bands after it cover (10,20], (20,40],
 		// (40,60], (60,80] and (80,100), and only one of them matches at a time.
-		if (!(health > (float)10))
+		if (!(health > 10))
 		{
 			vignetting.intensity = 4;
 			aberration = UnityEngine.Random.Range(100, 1100);
@@ -56,7 +56,7 @@ public class PlayerHealth : MonoBehaviour
 			fieldOfView = UnityEngine.Random.Range(20, 80);
 			camera.fieldOfView = fieldOfView;
 		}
-		if (!(health > (float)20) && !(health <= (float)10))
+		if (!(health > 20) && !(health <= 10))
 		{
 			vignetting.intensity = 4;
 			aberration = UnityEngine.Random.Range(100, 1000);
@@ -66,7 +66,7 @@ public class PlayerHealth : MonoBehaviour
 			fieldOfView = UnityEngine.Random.Range(25, 75);
 			camera.fieldOfView = fieldOfView;
 		}
-		if (!(health > (float)40) && !(health <= (float)20))
+		if (!(health > 40) && !(health <= 20))
 		{
 			vignetting.intensity = 4;
 			aberration = UnityEngine.Random.Range(100, 900);
@@ -76,7 +76,7 @@ public class PlayerHealth : MonoBehaviour
 			fieldOfView = UnityEngine.Random.Range(30, 70);
 			camera.fieldOfView = fieldOfView;
 		}
-		if (!(health > (float)60) && !(health <= (float)40))
+		if (!(health > 60) && !(health <= 40))
 		{
 			vignetting.intensity = 4;
 			aberration = UnityEngine.Random.Range(100, 800);
@@ -86,7 +86,7 @@ public class PlayerHealth : MonoBehaviour
 			fieldOfView = UnityEngine.Random.Range(35, 65);
 			camera.fieldOfView = fieldOfView;
 		}
-		if (!(health > (float)80) && !(health <= (float)60))
+		if (!(health > 80) && !(health <= 60))
 		{
 			vignetting.intensity = 4;
 			aberration = UnityEngine.Random.Range(100, 650);
@@ -96,7 +96,7 @@ public class PlayerHealth : MonoBehaviour
 			fieldOfView = UnityEngine.Random.Range(40, 65);
 			camera.fieldOfView = fieldOfView;
 		}
-		if (!(health >= (float)100) && !(health <= (float)80))
+		if (!(health >= 100) && !(health <= 80))
 		{
 			vignetting.intensity = 4;
 			aberration = UnityEngine.Random.Range(100, 500);
@@ -108,7 +108,7 @@ public class PlayerHealth : MonoBehaviour
 		}
 		// The screen clears only at exactly 100. Above 100 no branch matches, so the last effects
 		// stay on screen.
-		if (health == (float)100)
+		if (health == 100)
 		{
 			vignetting.intensity = 0;
 			vignetting.chromaticAberration = 0;
@@ -125,19 +125,19 @@ public class PlayerHealth : MonoBehaviour
 		decayModifier = startingHealth / healthDecayRate;
 		// This overwrites the value set in the constructor. Each call to DecreaseHealthDecayRate
 		// removes 2/7 of the gap above 3, so seven calls bring the default rate from 5 down to 3.
-		healthDecayRateModifier = (healthDecayRate - (float)3) / (float)7;
+		healthDecayRateModifier = (healthDecayRate - 3) / 7;
 		GameObject gameObject;
 		if (!staticRenderer)
 		{
-			Debug.LogWarning((object)"No Static Renderer Object in the Inspector");
+			Debug.LogWarning("No Static Renderer Object in the Inspector");
 			gameObject = GameObject.Find("StaticObject");
-			if ((bool)gameObject)
+			if (gameObject)
 			{
 				staticRenderer = gameObject.renderer;
 			}
 			else
 			{
-				Debug.LogWarning((object)"No StaticObject found ....");
+				Debug.LogWarning("No StaticObject found ....");
 			}
 		}
 		// The static overlay starts fully transparent.
@@ -150,9 +150,9 @@ public class PlayerHealth : MonoBehaviour
 	public virtual void DecreaseHealth()
 	{
 		health -= decayModifier * Time.deltaTime;
-		if (!(health > (float)0))
+		if (!(health > 0))
 		{
-			health = (float)0;
+			health = 0;
 			// isLvl1 is cleared below, so the death effect fires only once.
 			if (isLvl1)
 			{
@@ -162,7 +162,7 @@ public class PlayerHealth : MonoBehaviour
 				deadEffect.enabled = true;
 				ScreenOverlay screenOverlay = (ScreenOverlay)GameObject.Find("FPSCamera").GetComponent(typeof(ScreenOverlay));
 				screenOverlay.enabled = true;
-				Debug.Log((object)"Dead!");
+				Debug.Log("Dead!");
 				isLvl1 = false;
 			}
 		}

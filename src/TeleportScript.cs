@@ -9,7 +9,7 @@ public class TeleportScript : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		// Only a collider named exactly "AdvancedPlayer" triggers this.
-		if (((UnityEngine.Object)(object)col).name == "AdvancedPlayer")
+		if (col.name == "AdvancedPlayer")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Daylight Water"));
 			// The player is destroyed, so this can't fire again for it.

@@ -6,7 +6,7 @@ public class highlight_white : MonoBehaviour
 {
 	public virtual void OnMouseEnter()
 	{
-		((Component)(object)this).renderer.material.SetColor("_OutlineColor", Color.white);
+		renderer.material.SetColor("_OutlineColor", Color.white);
 	}
 
 	/// <summary>
@@ -14,6 +14,6 @@ public class highlight_white : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseExit()
 	{
-		((Component)(object)this).renderer.material.SetColor("_OutlineColor", new Color((float)255, (float)255, (float)255, (float)0));
+		renderer.material.SetColor("_OutlineColor", new Color(255, 255, 255, 0));
 	}
 }

@@ -19,19 +19,19 @@ public class loadingScreen : MonoBehaviour
 		// The upper bound is exclusive, so this gives 0–3, one per hint below. Adding a hint means
 		// raising the bound.
 		tipIndex = UnityEngine.Random.Range(0, 4);
-		if (tipIndex == (int)0)
+		if (tipIndex == 0)
 		{
 			tipString = "Hint: Avoid looking SlenderMan too long or he will kill you.";
 		}
-		if (tipIndex == (int)1)
+		if (tipIndex == 1)
 		{
 			tipString = "Hint: The 8 are pages which are randomly placed in the level 'alone'";
 		}
-		if (tipIndex == (int)2)
+		if (tipIndex == 2)
 		{
 			tipString = "Hint: Extras are hidden in levels, finding it will give you informations about the case";
 		}
-		if (tipIndex == (int)3)
+		if (tipIndex == 3)
 		{
 			tipString = "Hint: The Slenderman was created by Dale Morrow for an horror photo contest !";
 		}
@@ -48,10 +48,10 @@ public class loadingScreen : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = mySkin;
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), backIMG);
-		GUI.DrawTexture(new Rect((float)20, (float)20, (float)256, (float)128), myLogo);
-		GUI.Label(new Rect((float)50, (float)(Screen.height - 100), (float)(Screen.width - 50), (float)35), "loading...");
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), backIMG);
+		GUI.DrawTexture(new Rect(20, 20, 256, 128), myLogo);
+		GUI.Label(new Rect(50, Screen.height - 100, Screen.width - 50, 35), "loading...");
 		// Drawn 50 px from the bottom, under the "loading..." label.
-		GUI.Label(new Rect((float)50, (float)(Screen.height - 50), (float)(Screen.width - 50), (float)35), tipString);
+		GUI.Label(new Rect(50, Screen.height - 50, Screen.width - 50, 35), tipString);
 	}
 }

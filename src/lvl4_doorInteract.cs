@@ -32,7 +32,7 @@ public class lvl4_doorInteract : MonoBehaviour
 				if (this.canCallFunction)
 				{
                     // Needs a scene object named "Door" with an animation clip "Lvl4DoorOpening".
-                    GameObject.Find("Door").gameObject.animation.Play("Lvl4DoorOpening");
+                    GameObject.Find("Door").animation.Play("Lvl4DoorOpening");
                     this.freezePlayer = true;
                     this.canCallFunction = false;
                     this.engageScript.SetActive(true);

@@ -529,7 +529,7 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 			GUILayout.BeginArea(new Rect((Screen.width / 2) - 200, (Screen.height / 2) - 200, 400, 400));
 			GUILayout.BeginHorizontal();
 			// Extras appear one by one as their unlock flags are set in play.
-			if (PlayerPrefs.GetString("unlockedAudio01", "false").ToString() == "true"){
+			if (PlayerPrefs.GetString("unlockedAudio01", "false") == "true"){
 				if (GUILayout.Button("Audio 01")) {
 					isExtraAudio01 = true;
 					audio.clip = extraAudio01;
@@ -538,12 +538,12 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 				}
 			}
 
-			if (PlayerPrefs.GetString("unlockedLetter01", "false").ToString() == "true"){
+			if (PlayerPrefs.GetString("unlockedLetter01", "false") == "true"){
 				if (GUILayout.Button("Lettre 01")) {
 					isExtraLetter01 = true;
 				}
 			}
-			if (PlayerPrefs.GetString("unlockedLetter02", "false").ToString() == "true"){
+			if (PlayerPrefs.GetString("unlockedLetter02", "false") == "true"){
 				if (GUILayout.Button("Lettre 02")) {
 					isExtraLetter02 = true;
 				}
