@@ -132,7 +132,6 @@ public class Level2 : MonoBehaviour
 
 		currentObjective = "Goal - Explore the area";
 
-		var myGameJoltManager = ((GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager)));
 		var myGameJolt = ((GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager)));
 		// The trophy is sent only on the first entry to this level. The flag is saved first, so
 		// later loads skip the unlock.

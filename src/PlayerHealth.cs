@@ -41,70 +41,49 @@ public class PlayerHealth : MonoBehaviour
 		Vignetting vignetting = (Vignetting)gameObject.GetComponent(typeof(Vignetting));
 		ScreenOverlay screenOverlay = (ScreenOverlay)gameObject.GetComponent(typeof(ScreenOverlay));
 		Camera camera = (Camera)gameObject.GetComponent(typeof(Camera));
-		int aberration = default(int);
-		int overlayIntensity = default(int);
-		int fieldOfView = default(int);
 		// Health of 10 or less is the strongest band. The bands after it cover (10,20], (20,40],
 		// (40,60], (60,80] and (80,100), and only one of them matches at a time.
 		if (!(health > 10))
 		{
 			vignetting.intensity = 4;
-			aberration = UnityEngine.Random.Range(100, 1100);
-			vignetting.chromaticAberration = aberration;
-			overlayIntensity = UnityEngine.Random.Range(5, 15);
-			screenOverlay.intensity = overlayIntensity;
-			fieldOfView = UnityEngine.Random.Range(20, 80);
-			camera.fieldOfView = fieldOfView;
+			vignetting.chromaticAberration = UnityEngine.Random.Range(100, 1100);
+			screenOverlay.intensity = UnityEngine.Random.Range(5, 15);
+			camera.fieldOfView = UnityEngine.Random.Range(20, 80);
 		}
 		if (!(health > 20) && !(health <= 10))
 		{
 			vignetting.intensity = 4;
-			aberration = UnityEngine.Random.Range(100, 1000);
-			vignetting.chromaticAberration = aberration;
-			overlayIntensity = UnityEngine.Random.Range(5, 15);
-			screenOverlay.intensity = overlayIntensity;
-			fieldOfView = UnityEngine.Random.Range(25, 75);
-			camera.fieldOfView = fieldOfView;
+			vignetting.chromaticAberration = UnityEngine.Random.Range(100, 1000);
+			screenOverlay.intensity = UnityEngine.Random.Range(5, 15);
+			camera.fieldOfView = UnityEngine.Random.Range(25, 75);
 		}
 		if (!(health > 40) && !(health <= 20))
 		{
 			vignetting.intensity = 4;
-			aberration = UnityEngine.Random.Range(100, 900);
-			vignetting.chromaticAberration = aberration;
-			overlayIntensity = UnityEngine.Random.Range(5, 15);
-			screenOverlay.intensity = overlayIntensity;
-			fieldOfView = UnityEngine.Random.Range(30, 70);
-			camera.fieldOfView = fieldOfView;
+			vignetting.chromaticAberration = UnityEngine.Random.Range(100, 900);
+			screenOverlay.intensity = UnityEngine.Random.Range(5, 15);
+			camera.fieldOfView = UnityEngine.Random.Range(30, 70);
 		}
 		if (!(health > 60) && !(health <= 40))
 		{
 			vignetting.intensity = 4;
-			aberration = UnityEngine.Random.Range(100, 800);
-			vignetting.chromaticAberration = aberration;
-			overlayIntensity = UnityEngine.Random.Range(5, 15);
-			screenOverlay.intensity = overlayIntensity;
-			fieldOfView = UnityEngine.Random.Range(35, 65);
-			camera.fieldOfView = fieldOfView;
+			vignetting.chromaticAberration = UnityEngine.Random.Range(100, 800);
+			screenOverlay.intensity = UnityEngine.Random.Range(5, 15);
+			camera.fieldOfView = UnityEngine.Random.Range(35, 65);
 		}
 		if (!(health > 80) && !(health <= 60))
 		{
 			vignetting.intensity = 4;
-			aberration = UnityEngine.Random.Range(100, 650);
-			vignetting.chromaticAberration = aberration;
-			overlayIntensity = UnityEngine.Random.Range(5, 15);
-			screenOverlay.intensity = overlayIntensity;
-			fieldOfView = UnityEngine.Random.Range(40, 65);
-			camera.fieldOfView = fieldOfView;
+			vignetting.chromaticAberration = UnityEngine.Random.Range(100, 650);
+			screenOverlay.intensity = UnityEngine.Random.Range(5, 15);
+			camera.fieldOfView = UnityEngine.Random.Range(40, 65);
 		}
 		if (!(health >= 100) && !(health <= 80))
 		{
 			vignetting.intensity = 4;
-			aberration = UnityEngine.Random.Range(100, 500);
-			vignetting.chromaticAberration = aberration;
-			overlayIntensity = UnityEngine.Random.Range(5, 15);
-			screenOverlay.intensity = overlayIntensity;
-			fieldOfView = UnityEngine.Random.Range(50, 60);
-			camera.fieldOfView = fieldOfView;
+			vignetting.chromaticAberration = UnityEngine.Random.Range(100, 500);
+			screenOverlay.intensity = UnityEngine.Random.Range(5, 15);
+			camera.fieldOfView = UnityEngine.Random.Range(50, 60);
 		}
 		// The screen clears only at exactly 100. Above 100 no branch matches, so the last effects
 		// stay on screen.
@@ -141,9 +120,8 @@ public class PlayerHealth : MonoBehaviour
 			}
 		}
 		// The static overlay starts fully transparent.
-		float alpha = 0;
 		Color color = staticRenderer.material.color;
-		color.a = alpha;
+		color.a = 0;
 		staticRenderer.material.color = color;
 	}
 

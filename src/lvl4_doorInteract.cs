@@ -55,9 +55,8 @@ public class lvl4_doorInteract : MonoBehaviour
             position = player.position;
             position.z = 4.378415f;
             player.position = position;
-            Quaternion rotation = player.rotation;
             // A turn of 271.8051 degrees about x; its quaternion's y and z, cleared below, are 0.
-            rotation = Quaternion.Euler(271.8051f, 0f, 0f);
+            Quaternion rotation = Quaternion.Euler(271.8051f, 0f, 0f);
             player.rotation = rotation;
             rotation = player.rotation;
             rotation.y = 0;
