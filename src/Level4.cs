@@ -60,7 +60,7 @@ public class Level4 : MonoBehaviour
 		if (quality == "fantastic") { QualitySettings.currentLevel = QualityLevel.Fantastic; }
         // With no saved resolution the default is the current size, which matches none of the six
         // entries below, so the screen is left as it is.
-        resolution = PlayerPrefs.GetString("ScreenResolution", Convert.ToString(Screen.width) + "x" + Convert.ToString(Screen.height));
+        resolution = PlayerPrefs.GetString("ScreenResolution", Screen.width + "x" + Screen.height);
 		if (resolution == "800x600") { Screen.SetResolution(800, 600, true); }
 		if (resolution == "1024x768") { Screen.SetResolution(1024, 768, true); }
 		if (resolution == "1280x800") { Screen.SetResolution(1280, 800, true); }

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -79,7 +78,7 @@ public class LevelFourController : MonoBehaviour
 		}
 		// The default is built from the current screen, e.g. "1600x900", which matches no branch,
 		// so the resolution is only changed when one of the six listed sizes was saved.
-		string savedScreenResolutionSetting = PlayerPrefs.GetString("ScreenResolution", RuntimeServices.op_Addition(RuntimeServices.op_Addition(Screen.width, "x"), Screen.height));
+		string savedScreenResolutionSetting = PlayerPrefs.GetString("ScreenResolution", Screen.width + "x" + Screen.height);
 		if (savedScreenResolutionSetting == "800x600")
 		{
 			Screen.SetResolution(800, 600, fullscreen: true);
