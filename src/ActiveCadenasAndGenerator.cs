@@ -133,5 +133,4 @@ public class ActiveCadenasAndGenerator : MonoBehaviour {
 		if(guiShow&&isCadenas)GUI.Label(new Rect(0,Screen.height-50,Screen.width-20,30),"It looks locked...");
 		if(guiShow&&isAxe)GUI.Label(new Rect(0,Screen.height-50,Screen.width-20,30),"Picked up an axe");
 	}
-	public void Main (){}
 }

@@ -74,5 +74,4 @@ public class ActiveGenerator : MonoBehaviour {
 		GUI.skin.label.alignment=TextAnchor.LowerRight;
 		if(guiShow)GUI.Label(new Rect(0,Screen.height-50,Screen.width-20,30),"Generator activated !");
 	}
-	public void Main (){}
 }

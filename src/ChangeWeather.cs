@@ -45,5 +45,4 @@ public class ChangeWeather : MonoBehaviour {
 			canChange=false;
 		}
 	}
-	public void Main (){}
 }

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class EngineerAnim : MonoBehaviour
 {
-    public EngineerAnim()
-    {
-    }
-
     public void Start()
     {
     }

@@ -63,5 +63,4 @@ public class Fence : MonoBehaviour {
 		GUI.skin.label.alignment=TextAnchor.LowerRight;
 		if(guiShow)GUI.Label(new Rect(0,Screen.height-50,Screen.width-20,30),"It needs to be powered...");
 	}
-	public void Main (){}
 }

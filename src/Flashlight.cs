@@ -8,10 +8,6 @@ public class Flashlight : MonoBehaviour
 	public AudioClip closeFlashlightSound;
 	public AudioClip zoomFlashlightSound;
 
-    public Flashlight()
-    {
-    }
-
     public void Start()
     {
     }

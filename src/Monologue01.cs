@@ -63,8 +63,4 @@ public class Monologue01 : MonoBehaviour
             GUI.Label(new Rect(0, Screen.height - 50, Screen.width - 20, 30), "Where am I !? I can't remember how I came there...");
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

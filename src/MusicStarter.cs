@@ -4,8 +4,6 @@ using UnityEngine;
 public class MusicStarter : MonoBehaviour {
 	public GameObject BackMusic;
 	public bool isPlaying;
-	public MusicStarter() {
-	}
 	
 	/// <summary>
 	/// isPlaying makes this start the music only once, though it runs every physics step.
@@ -16,6 +14,4 @@ public class MusicStarter : MonoBehaviour {
 			isPlaying=true;
 		}
 	}
-
-	public void Main (){}
 }

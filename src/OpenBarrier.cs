@@ -5,8 +5,6 @@ public class OpenBarrier : MonoBehaviour {
 	public bool isLeftBarrier;
 	public bool isRightBarrier;
 	public bool canOpenBarrier;
-	public OpenBarrier() {
-	}
 	
 	public virtual void  Start (){
 	}
@@ -19,5 +17,4 @@ public class OpenBarrier : MonoBehaviour {
 			canOpenBarrier=false;
 		}
 	}
-	public void Main (){}
 }

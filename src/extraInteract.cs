@@ -81,8 +81,4 @@ public class extraInteract : MonoBehaviour
             GUI.Label(new Rect(0, Screen.height - 50, Screen.width - 20, 30), "Item added to extras !");
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -68,8 +68,4 @@ public class lvl1_dead : MonoBehaviour
             GUI.Label(new Rect(50, Screen.height - 50, Screen.width - 50, 35), tipString);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -96,8 +96,4 @@ public class lvl1_deadeffect : MonoBehaviour
             GUI.Label(new Rect(50, Screen.height - 50, Screen.width - 50, 35), tipString);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -85,8 +85,4 @@ public class lvl1_endscript : MonoBehaviour
             Application.LoadLevel("lvl_logo");
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

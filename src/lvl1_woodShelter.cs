@@ -22,8 +22,4 @@ public class lvl1_woodShelter : MonoBehaviour
             theScript.isSafe = true;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
