@@ -51,42 +51,42 @@ public class LevelController : MonoBehaviour
         AudioListener.volume = PlayerPrefs.GetFloat("Volume", 1f);
         // An unknown string matches none of the checks, so the quality level stays as the project
         // left it. The stored names must match those saved by the quality buttons.
-        string q = PlayerPrefs.GetString("Quality", "good");
-        if (q == "fastest") QualitySettings.currentLevel = QualityLevel.Fastest;
-        if (q == "fast") QualitySettings.currentLevel = QualityLevel.Fast;
-        if (q == "simple") QualitySettings.currentLevel = QualityLevel.Simple;
-        if (q == "good") QualitySettings.currentLevel = QualityLevel.Good;
-        if (q == "beautiful") QualitySettings.currentLevel = QualityLevel.Beautiful;
-        if (q == "fantastic") QualitySettings.currentLevel = QualityLevel.Fantastic;
+        string quality = PlayerPrefs.GetString("Quality", "good");
+        if (quality == "fastest") QualitySettings.currentLevel = QualityLevel.Fastest;
+        if (quality == "fast") QualitySettings.currentLevel = QualityLevel.Fast;
+        if (quality == "simple") QualitySettings.currentLevel = QualityLevel.Simple;
+        if (quality == "good") QualitySettings.currentLevel = QualityLevel.Good;
+        if (quality == "beautiful") QualitySettings.currentLevel = QualityLevel.Beautiful;
+        if (quality == "fantastic") QualitySettings.currentLevel = QualityLevel.Fantastic;
 
         // The default is the current screen size. It only causes a change if it matches one of the
         // six listed sizes. Any other size leaves the resolution untouched.
-        string r = PlayerPrefs.GetString("ScreenResolution", Screen.width.ToString() + "x" + Screen.height.ToString());
+        string resolution = PlayerPrefs.GetString("ScreenResolution", Screen.width.ToString() + "x" + Screen.height.ToString());
         // Every listed size is set fullscreen. These strings must match the ones the resolution
         // buttons save in OnGUI.
-        if (r == "800x600") Screen.SetResolution(800, 600, true);
-        if (r == "1024x768") Screen.SetResolution(1024, 768, true);
-        if (r == "1280x800") Screen.SetResolution(1280, 800, true);
-        if (r == "1280x1024") Screen.SetResolution(1280, 1024, true);
-        if (r == "1366x768") Screen.SetResolution(1366, 768, true);
-        if (r == "1920x1080") Screen.SetResolution(1920, 1080, true);
+        if (resolution == "800x600") Screen.SetResolution(800, 600, true);
+        if (resolution == "1024x768") Screen.SetResolution(1024, 768, true);
+        if (resolution == "1280x800") Screen.SetResolution(1280, 800, true);
+        if (resolution == "1280x1024") Screen.SetResolution(1280, 1024, true);
+        if (resolution == "1366x768") Screen.SetResolution(1366, 768, true);
+        if (resolution == "1920x1080") Screen.SetResolution(1920, 1080, true);
 
         // These flags are stored as the strings "true" and "false". Any value other than "true"
         // turns the effect off.
-        string ba = PlayerPrefs.GetString("ActiveMotionBlur", "true");
-        string bb = PlayerPrefs.GetString("ActiveSunShafts", "true");
-        string bc = PlayerPrefs.GetString("ActiveBloom", "true");
+        string motionBlurSetting = PlayerPrefs.GetString("ActiveMotionBlur", "true");
+        string sunShaftsSetting = PlayerPrefs.GetString("ActiveSunShafts", "true");
+        string bloomSetting = PlayerPrefs.GetString("ActiveBloom", "true");
 
         // The components are looked up by type name on myFPSCam. If the camera has no such
         // component, the cast yields null and setting enabled throws.
-        if (ba == "true") { CameraMotionBlur a = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); a.enabled = true; }
-        else { CameraMotionBlur na = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); na.enabled = false; }
+        if (motionBlurSetting == "true") { CameraMotionBlur motionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); motionBlur.enabled = true; }
+        else { CameraMotionBlur motionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); motionBlur.enabled = false; }
 
-        if (bb == "true") { SunShafts b = (SunShafts)myFPSCam.GetComponent("SunShafts"); b.enabled = true; }
-        else { SunShafts nb = (SunShafts)myFPSCam.GetComponent("SunShafts"); nb.enabled = false; }
+        if (sunShaftsSetting == "true") { SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts"); sunShafts.enabled = true; }
+        else { SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts"); sunShafts.enabled = false; }
 
-        if (bc == "true") { Bloom c = (Bloom)myFPSCam.GetComponent("Bloom"); c.enabled = true; }
-        else { Bloom nc = (Bloom)myFPSCam.GetComponent("Bloom"); nc.enabled = false; }
+        if (bloomSetting == "true") { Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom"); bloom.enabled = true; }
+        else { Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom"); bloom.enabled = false; }
 
         // Random.Range with int bounds excludes the upper bound, so tipIndex is 0..3 and exactly
         // one hint is chosen.
@@ -172,8 +172,8 @@ public class LevelController : MonoBehaviour
         {
             currentObjective = "Goal - Find a shelter near the water tower";
             AudioSource.PlayClipAtPoint(newObjectiveSound, transform.position);
-            MusicManager k = (MusicManager)GetComponent(typeof(MusicManager));
-            k.enabled = false;
+            MusicManager musicManager = (MusicManager)GetComponent(typeof(MusicManager));
+            musicManager.enabled = false;
             woodShelter.SetActive(true);
 
             GameJoltAPIManager gjm = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
@@ -410,24 +410,24 @@ public class LevelController : MonoBehaviour
                 if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 130, 70f, 30f), "YES"))
                 {
                     PlayerPrefs.SetString("ActiveMotionBlur", "true"); PlayerPrefs.Save();
-                    CameraMotionBlur a = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); a.enabled = true;
+                    CameraMotionBlur motionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); motionBlur.enabled = true;
                 }
                 if (GUI.Button(new Rect(Screen.width / 2 + 20, Screen.height / 2 - 130, 70f, 30f), "NO"))
                 {
                     PlayerPrefs.SetString("ActiveMotionBlur", "false"); PlayerPrefs.Save();
-                    CameraMotionBlur b = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); b.enabled = false;
+                    CameraMotionBlur motionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur"); motionBlur.enabled = false;
                 }
 
                 GUI.Label(new Rect(Screen.width / 2 - 220, Screen.height / 2 - 90, 400f, 30f), "Sun Shafts:");
                 if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 100, 70f, 30f), "YES"))
                 {
                     PlayerPrefs.SetString("ActiveSunShafts", "true"); PlayerPrefs.Save();
-                    SunShafts a = (SunShafts)myFPSCam.GetComponent("SunShafts"); a.enabled = true;
+                    SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts"); sunShafts.enabled = true;
                 }
                 if (GUI.Button(new Rect(Screen.width / 2 + 20, Screen.height / 2 - 100, 70f, 30f), "NO"))
                 {
                     PlayerPrefs.SetString("ActiveSunShafts", "false"); PlayerPrefs.Save();
-                    SunShafts b = (SunShafts)myFPSCam.GetComponent("SunShafts"); b.enabled = false;
+                    SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts"); sunShafts.enabled = false;
                 }
 
                 // The "Environment" row toggles the Bloom component and its ActiveBloom pref.
@@ -435,12 +435,12 @@ public class LevelController : MonoBehaviour
                 if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 70, 70f, 30f), "YES"))
                 {
                     PlayerPrefs.SetString("ActiveBloom", "true"); PlayerPrefs.Save();
-                    Bloom a = (Bloom)myFPSCam.GetComponent("Bloom"); a.enabled = true;
+                    Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom"); bloom.enabled = true;
                 }
                 if (GUI.Button(new Rect(Screen.width / 2 + 20, Screen.height / 2 - 70, 70f, 30f), "NO"))
                 {
                     PlayerPrefs.SetString("ActiveBloom", "false"); PlayerPrefs.Save();
-                    Bloom b = (Bloom)myFPSCam.GetComponent("Bloom"); b.enabled = false;
+                    Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom"); bloom.enabled = false;
                 }
             }
 
