@@ -113,33 +113,33 @@ public class LevelFourController : MonoBehaviour
 		{
 			// Looked up by type name on myFPSCam; the cast and the enabled call assume the
 			// component is present on that camera.
-			CameraMotionBlur script11 = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
-			script11.enabled = true;
+			CameraMotionBlur cameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
+			cameraMotionBlur.enabled = true;
 		}
 		else
 		{
-			CameraMotionBlur script12 = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
-			script12.enabled = false;
+			CameraMotionBlur cameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
+			cameraMotionBlur.enabled = false;
 		}
 		if (activeSunShaftsEffect == "true")
 		{
-			SunShafts script13 = (SunShafts)myFPSCam.GetComponent("SunShafts");
-			script13.enabled = true;
+			SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
+			sunShafts.enabled = true;
 		}
 		else
 		{
-			SunShafts script14 = (SunShafts)myFPSCam.GetComponent("SunShafts");
-			script14.enabled = false;
+			SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
+			sunShafts.enabled = false;
 		}
 		if (activeBloomEffect == "true")
 		{
-			Bloom script15 = (Bloom)myFPSCam.GetComponent("Bloom");
-			script15.enabled = true;
+			Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom");
+			bloom.enabled = true;
 		}
 		else
 		{
-			Bloom script16 = (Bloom)myFPSCam.GetComponent("Bloom");
-			script16.enabled = false;
+			Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom");
+			bloom.enabled = false;
 		}
 		if (activeAntialiasingEffect == "true")
 		{
@@ -165,7 +165,7 @@ public class LevelFourController : MonoBehaviour
 		currentObjective = "Goal - Listen to the radio";
 		Screen.lockCursor = true;
 		Screen.showCursor = false;
-		GameJoltAPIManager myGJScript23 = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
+		GameJoltAPIManager myGJScript = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
 		// WaitForSeconds runs on scaled time, so while the pause menu holds timeScale at 0 this 45
 		// second countdown stops as well.
 		yield return new WaitForSeconds(45);
@@ -231,13 +231,13 @@ public class LevelFourController : MonoBehaviour
 				}
 				if (GUI.Button(new Rect(Screen.width / 2 - 100, 270f, 200f, 30f), "Achievements"))
 				{
-					GameJoltAPIManager myGJScript4 = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
-					myGJScript4.ShowTrophiesWindow();
+					GameJoltAPIManager myGJScript = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
+					myGJScript.ShowTrophiesWindow();
 				}
 				if (GUI.Button(new Rect(Screen.width / 2 - 135, 340f, 270f, 30f), "Login to GameJolt"))
 				{
-					GameJoltAPIManager myGJScript17 = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
-					myGJScript17.ShowLoginWindow(true);
+					GameJoltAPIManager myGJScript = (GameJoltAPIManager)GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
+					myGJScript.ShowLoginWindow(true);
 				}
 				if (GUI.Button(new Rect(Screen.width / 2 - 100, 380f, 200f, 30f), "Exit"))
 				{
@@ -391,30 +391,30 @@ public class LevelFourController : MonoBehaviour
 				{
 					PlayerPrefs.SetString("ActiveMotionBlur", "true");
 					PlayerPrefs.Save();
-					CameraMotionBlur script7 = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
-					script7.enabled = true;
+					CameraMotionBlur cameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
+					cameraMotionBlur.enabled = true;
 				}
 				if (GUI.Button(new Rect(Screen.width / 2 + 20, Screen.height / 2 - 130, 70f, 30f), "NO"))
 				{
 					PlayerPrefs.SetString("ActiveMotionBlur", "false");
 					PlayerPrefs.Save();
-					CameraMotionBlur script8 = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
-					script8.enabled = false;
+					CameraMotionBlur cameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
+					cameraMotionBlur.enabled = false;
 				}
 				GUI.Label(new Rect(Screen.width / 2 - 220, Screen.height / 2 - 90, 400f, 30f), "Sun Shafts:");
 				if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 100, 70f, 30f), "YES"))
 				{
 					PlayerPrefs.SetString("ActiveSunShafts", "true");
 					PlayerPrefs.Save();
-					SunShafts script5 = (SunShafts)myFPSCam.GetComponent("SunShafts");
-					script5.enabled = true;
+					SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
+					sunShafts.enabled = true;
 				}
 				if (GUI.Button(new Rect(Screen.width / 2 + 20, Screen.height / 2 - 100, 70f, 30f), "NO"))
 				{
 					PlayerPrefs.SetString("ActiveSunShafts", "false");
 					PlayerPrefs.Save();
-					SunShafts script6 = (SunShafts)myFPSCam.GetComponent("SunShafts");
-					script6.enabled = false;
+					SunShafts sunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
+					sunShafts.enabled = false;
 				}
 				// This row is labelled "Environment" but drives the Bloom component and the
 				// ActiveBloom key.
@@ -423,15 +423,15 @@ public class LevelFourController : MonoBehaviour
 				{
 					PlayerPrefs.SetString("ActiveBloom", "true");
 					PlayerPrefs.Save();
-					Bloom script3 = (Bloom)myFPSCam.GetComponent("Bloom");
-					script3.enabled = true;
+					Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom");
+					bloom.enabled = true;
 				}
 				if (GUI.Button(new Rect(Screen.width / 2 + 20, Screen.height / 2 - 70, 70f, 30f), "NO"))
 				{
 					PlayerPrefs.SetString("ActiveBloom", "false");
 					PlayerPrefs.Save();
-					Bloom script4 = (Bloom)myFPSCam.GetComponent("Bloom");
-					script4.enabled = false;
+					Bloom bloom = (Bloom)myFPSCam.GetComponent("Bloom");
+					bloom.enabled = false;
 				}
 			}
 			// The Keybindings page: its box and the way back to the main pause page.
