@@ -53,7 +53,7 @@ public class ActiveCadenasAndGenerator : MonoBehaviour {
 			StartCoroutine(FadeOutAfterTime(1));
 			Debug.Log("Clicked on Cadenas but still locked!");
 
-			GameJoltAPIManager _gemuJolt = (GameJoltAPIManager) GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
+			GameJoltAPIManager myGameJolt = (GameJoltAPIManager) GameObject.Find("_GameJoltAPIManager").GetComponent(typeof(GameJoltAPIManager));
 			// The count lives in PlayerPrefs, so it keeps growing across sessions; the trophy
 			// fires only when it equals exactly 10, never again after.
 			PlayerPrefs.SetInt("CadenasClicksCount", PlayerPrefs.GetInt("CadenasClicksCount", 0) + 1);
@@ -61,7 +61,7 @@ public class ActiveCadenasAndGenerator : MonoBehaviour {
 			// Each try must pass the fade cooldown, so the tenth counted try needs ten separate
 			// presses at least a second apart.
 			if(  PlayerPrefs.GetInt("CadenasClicksCount", 0) == 10){
-				_gemuJolt.UnlockTrophy(36696u);
+				myGameJolt.UnlockTrophy(36696u);
 			}
 
 

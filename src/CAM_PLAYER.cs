@@ -55,12 +55,12 @@ public class CAM_PLAYER : MonoBehaviour {
 				 //calculate timeInSecs, minutes, seconds and centi
 		        float guiTime = Time.time - startTime;
 
-		        int xMin = (int) (guiTime/60);
+		        int min = (int) (guiTime/60);
 		        int sec = (int) (guiTime%60);
 		        // cts holds hundredths of a second, shown with three digits: 125.5 seconds
 		        // displays as 02:05:050.
 		        int cts = (int) ((guiTime*100)%100);
-		        textTime = string.Format("{0:00}:{1:00}:{2:000}", xMin, sec, cts);
+		        textTime = string.Format("{0:00}:{1:00}:{2:000}", min, sec, cts);
 		 
 			// Draw the backdrop from the top left corner
 	        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), CamBordersTex);

@@ -98,8 +98,8 @@ public class Level2 : MonoBehaviour
 		}
 		else
 		{
-			var myGetCameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
-			myGetCameraMotionBlur.enabled = false;
+			var myCameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
+			myCameraMotionBlur.enabled = false;
 		}
 		if (ActiveSunShafts == "true")
 		{
@@ -108,13 +108,13 @@ public class Level2 : MonoBehaviour
 		}
 		else
 		{
-			var myGetSunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
-			myGetSunShafts.enabled = false;
+			var mySunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
+			mySunShafts.enabled = false;
 		}
 		if (ActiveBloom == "true")
 		{
-			var myGetBloom = (Bloom)myFPSCam.GetComponent("Bloom");
-			myGetBloom.enabled = true;
+			var myBloom = (Bloom)myFPSCam.GetComponent("Bloom");
+			myBloom.enabled = true;
 		}
 		else
 		{
@@ -437,8 +437,8 @@ public class Level2 : MonoBehaviour
 				{
 					PlayerPrefs.SetString("ActiveMotionBlur", "true");
 					PlayerPrefs.Save();
-					var myGetCameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
-					myGetCameraMotionBlur.enabled = true;
+					var myCameraMotionBlur = (CameraMotionBlur)myFPSCam.GetComponent("CameraMotionBlur");
+					myCameraMotionBlur.enabled = true;
 				}
 				// NO
 				if (GUI.Button(new Rect((Screen.width / 2) + 20, (Screen.height / 2) - 130, 70, 30), "NO"))
@@ -464,8 +464,8 @@ public class Level2 : MonoBehaviour
 				{
 					PlayerPrefs.SetString("ActiveSunShafts", "false");
 					PlayerPrefs.Save();
-					var myGetSunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
-					myGetSunShafts.enabled = false;
+					var mySunShafts = (SunShafts)myFPSCam.GetComponent("SunShafts");
+					mySunShafts.enabled = false;
 				}
 
 				// Bloom
@@ -475,8 +475,8 @@ public class Level2 : MonoBehaviour
 				{
 					PlayerPrefs.SetString("ActiveBloom", "true");
 					PlayerPrefs.Save();
-					var myGetBloom = (Bloom)myFPSCam.GetComponent("Bloom");
-					myGetBloom.enabled = true;
+					var myBloom = (Bloom)myFPSCam.GetComponent("Bloom");
+					myBloom.enabled = true;
 				}
 				// NO
 				if (GUI.Button(new Rect((Screen.width / 2) + 20, (Screen.height / 2) - 70, 70, 30), "NO"))

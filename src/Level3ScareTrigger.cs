@@ -128,9 +128,9 @@ public class Level3ScareTrigger : MonoBehaviour
 			
 			//ZOOM IN
 			
-			Camera myFOV = (Camera) myCam.GetComponent(typeof(Camera));
-			int mRnd2 = Random.Range(30,70);
-			myFOV.fieldOfView = mRnd2;
+			Camera myCamera = (Camera) myCam.GetComponent(typeof(Camera));
+			int myFOV = Random.Range(30,70);
+			myCamera.fieldOfView = myFOV;
 		}
 	}
 }

@@ -129,12 +129,12 @@ public class SlenderBonusLevel : MonoBehaviour
 			rgbSplit.intensity=4;
 			// The integer Random.Range excludes its max, so this gives 200..999 and the FOV below
 			// gives 30..69. Both are rolled again every frame.
-			int someNumber = Random.Range(200,1000);
-			rgbSplit.chromaticAberration=someNumber;
+			int newChromAb = Random.Range(200,1000);
+			rgbSplit.chromaticAberration=newChromAb;
 			
 			//camera fov shaking
-			int rand = Random.Range(30,70);
-			cam.fieldOfView=rand;
+			int newFOV = Random.Range(30,70);
+			cam.fieldOfView=newFOV;
 		}
 		
 		//light animation

@@ -42,11 +42,11 @@ public class lvl0_AddKeyToInventory : MonoBehaviour {
 		{
 			
 			// playerObject must carry LevelController2, whose objective text the pause menu shows.
-			LevelController2 _myFuncClass = (LevelController2)playerObject.GetComponent(typeof(LevelController2));
+			LevelController2 _myLevelController = (LevelController2)playerObject.GetComponent(typeof(LevelController2));
 
             AudioSource.PlayClipAtPoint(newObjectiveSound, transform.position);
 
-            _myFuncClass.currentObjective = "Goal - Find the radio tower";
+            _myLevelController.currentObjective = "Goal - Find the radio tower";
 			
 			Destroy(keyObject);
 			

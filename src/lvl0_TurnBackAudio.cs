@@ -40,9 +40,9 @@ public class lvl0_TurnBackAudio : MonoBehaviour
 				radioObj.audio.Play();
 				// Needs an object named ObjectiveNotificator carrying NewObjectiveLvl0, or this
 				// throws.
-				NewObjectiveLvl0 myscr  = (NewObjectiveLvl0)GameObject.Find("ObjectiveNotificator").GetComponent(typeof(NewObjectiveLvl0));
-				myscr.gText = "Wait for the radio signal before leaving";
-				myscr.UpdateObjective();
+				NewObjectiveLvl0 myObjectiveNotificator  = (NewObjectiveLvl0)GameObject.Find("ObjectiveNotificator").GetComponent(typeof(NewObjectiveLvl0));
+				myObjectiveNotificator.gText = "Wait for the radio signal before leaving";
+				myObjectiveNotificator.UpdateObjective();
 				
 			}
 			
@@ -74,8 +74,8 @@ public class lvl0_TurnBackAudio : MonoBehaviour
 			loadLvl = true;
 			
 			// Looked up by name on this same object, so a missing SceneLoseEffect throws here.
-			SceneLoseEffect script1 = (SceneLoseEffect)GetComponent("SceneLoseEffect");
-            script1.enabled = true;
+			SceneLoseEffect sceneLoseEffect = (SceneLoseEffect)GetComponent("SceneLoseEffect");
+            sceneLoseEffect.enabled = true;
 			//Load the next level
 			yield return new WaitForSeconds(5);
 			

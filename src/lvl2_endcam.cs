@@ -40,32 +40,32 @@ public class lvl2_endcam : MonoBehaviour
 	public virtual void  Update (){
 		if (shakescreen){
 			var myCam = GameObject.Find("EndCam");
-			var myVigentting = (Vignetting)myCam.GetComponent(typeof(Vignetting));
-			myVigentting.intensity = 4;
-			var myOverlayRandom = Random.Range(200, 1000);
-			myVigentting.chromaticAberration = myOverlayRandom;
+			var myVignetting = (Vignetting)myCam.GetComponent(typeof(Vignetting));
+			myVignetting.intensity = 4;
+			var myAberrationRandom = Random.Range(200, 1000);
+			myVignetting.chromaticAberration = myAberrationRandom;
 			var myScreenOverlay = (ScreenOverlay)myCam.GetComponent(typeof(ScreenOverlay));
 			myScreenOverlay.enabled = true;
-			var myOverlayRandom2 = Random.Range(5, 15);
-			myScreenOverlay.intensity = myOverlayRandom2;
-			var myFieldRandom = (Camera)myCam.GetComponent(typeof(Camera));
+			var myOverlayRandom = Random.Range(5, 15);
+			myScreenOverlay.intensity = myOverlayRandom;
+			var myZoomEffect = (Camera)myCam.GetComponent(typeof(Camera));
 			// The int overload excludes the upper bound, so the field of view ranges from 30 to 69
 			// degrees.
 			var myFieldRandomness = Random.Range(30, 70);
-			myFieldRandom.fieldOfView = myFieldRandomness;
+			myZoomEffect.fieldOfView = myFieldRandomness;
 		}
 		else
 		{
 			// Outside the shake, the effects are reset each frame, and the field of view returns
 			// to 60.
 			var myCam = GameObject.Find("EndCam");
-			var myVigentting = (Vignetting)myCam.GetComponent(typeof(Vignetting));
-			myVigentting.intensity = 0;
-			myVigentting.chromaticAberration = 0;
+			var myVignetting = (Vignetting)myCam.GetComponent(typeof(Vignetting));
+			myVignetting.intensity = 0;
+			myVignetting.chromaticAberration = 0;
 			var myScreenOverlay = (ScreenOverlay)myCam.GetComponent(typeof(ScreenOverlay));
 			myScreenOverlay.enabled = false;
-			var myFieldRandom = (Camera)myCam.GetComponent(typeof(Camera));
-			myFieldRandom.fieldOfView = 60;
+			var myZoomEffect = (Camera)myCam.GetComponent(typeof(Camera));
+			myZoomEffect.fieldOfView = 60;
 		}
 	}
 }

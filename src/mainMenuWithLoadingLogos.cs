@@ -227,14 +227,14 @@ public class MainMenuWithLoadingLogos : MonoBehaviour {
 		}
 		else{
 			// Milder jitter once the menu is up: aberration 50..149, field of view 45..74.
-			GameObject camVignetting1 = GameObject.Find("Main Camera");
-			Vignetting vignettingScript1 = camVignetting1.GetComponent(typeof(Vignetting)) as Vignetting;
-			vignettingScript1.intensity = 4;
-			int creepyness1 = Random.Range(50, 150);
-			vignettingScript1.chromaticAberration = creepyness1;
-			Camera cameraScript1 = camVignetting1.GetComponent(typeof(Camera)) as Camera;
-			int fovCam1 = Random.Range(45, 75);
-			cameraScript1.fieldOfView = fovCam1;
+			GameObject camVignetting = GameObject.Find("Main Camera");
+			Vignetting vignettingScript = camVignetting.GetComponent(typeof(Vignetting)) as Vignetting;
+			vignettingScript.intensity = 4;
+			int creepyness = Random.Range(50, 150);
+			vignettingScript.chromaticAberration = creepyness;
+			Camera cameraScript = camVignetting.GetComponent(typeof(Camera)) as Camera;
+			int fovCam = Random.Range(45, 75);
+			cameraScript.fieldOfView = fovCam;
 		}
 	}
 	
