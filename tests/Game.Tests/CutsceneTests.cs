@@ -113,7 +113,7 @@ public class CutsceneTests
 		Engine.Run(3.1f);
 		Assert.Contains("play ScreamSound", Engine.Log);
 		Assert.True(endCam.active);
-		Assert.Equal(187 * 9 / 60f, jeep.transform.position.x, 2);
+		Assert.Equal(187 * 9 * Engine.frameTime, jeep.transform.position.x, 2);
 	}
 
 	[Fact]

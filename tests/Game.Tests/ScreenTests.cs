@@ -73,7 +73,7 @@ public class ScreenTests
 		Assert.True(fov.Count > 1);
 		Assert.Contains("play intro", Engine.Log);
 		Assert.True(Screen.lockCursor);
-		LoadsAt("lvl2", 6 - 10 / 60f);
+		LoadsAt("lvl2", 6 - 10 * Engine.frameTime);
 	}
 
 	[Fact]
